@@ -1,0 +1,49 @@
+using UnityScript.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class AI3Position : MonoBehaviour
+{
+	public GameObject ChkPoint;
+
+	public float AIDistance;
+
+	public int i;
+
+	public int CurrentPoint;
+
+	public object NextPoint;
+
+	public finish FinishScript;
+
+	public bool AILapEnd;
+
+	public virtual void Update()
+	{
+		AIDistance = Vector3.Distance(gameObject.transform.position, ChkPoint.transform.position);
+		if (FinishScript.AI3Laps > 1 && !AILapEnd)
+		{
+			// After this reset, the next checkpoint entry makes i 1, which names Point0 again.
+			i = 0;
+			ChkPoint = GameObject.Find("Point0");
+			AILapEnd = true;
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider box)
+	{
+		if (box.gameObject.tag == "CheckPoint")
+		{
+			i++;
+			NextPoint = RuntimeServices.op_Addition("Point", i / 2);
+			// Find sees only active objects, so the named point must be in an active set.
+			ChkPoint = GameObject.Find((string)RuntimeServices.Coerce(NextPoint, typeof(string)));
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

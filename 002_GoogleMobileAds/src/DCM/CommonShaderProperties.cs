@@ -1,0 +1,17 @@
+using UnityEngine;
+
+namespace DCM 
+{
+	[System.Serializable ]
+	public enum CommonShaderProperties
+	{
+		_MainTex,
+		_BumpMap,
+		_Cube,
+		_DecalTex,
+		_Detail,
+		_ParallaxMap,
+		Other
+		
+	}
+}

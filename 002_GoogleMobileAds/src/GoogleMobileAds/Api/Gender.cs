@@ -1,0 +1,7 @@
+namespace GoogleMobileAds.Api {
+  public enum Gender {
+    Unknown = 0,
+    Male = 1,
+    Female = 2,
+  }
+}

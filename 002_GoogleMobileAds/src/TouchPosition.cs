@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public enum TouchPosition {
+	Top		= 0,
+	Middle	= 1,
+	Bottom	= 2,
+	TopLeft	= 3,
+	TopRight= 4,
+	MiddleRight2 = 5,
+	MiddleRight = 6,
+	BottomLeft = 7,
+	BottomRight = 8,
+	
+}

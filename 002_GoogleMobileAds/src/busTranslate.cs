@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class busTranslate : MonoBehaviour
+{
+	float time;
+	public TyreRotate Tyre1,Tyre2,Tyre3,Tyre4;
+	// Use this for initialization
+	void Start ()
+	{
+		time=0;
+		Tyre1.enabled=true;
+		Tyre2.enabled=true;
+		Tyre3.enabled=true;
+		Tyre4.enabled=true;
+		
+		
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		time+=Time.deltaTime;
+		// Drives 5 units per second for 70 seconds, about 350 units, then stops and halts tyre
+		// spin.
+		if(time<=70)
+			transform.Translate(0,0,5*Time.deltaTime);
+		else
+		{
+			Tyre1.enabled=false;
+			Tyre2.enabled=false;
+			Tyre3.enabled=false;
+			Tyre4.enabled=false;
+		}
+		
+		
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Both callbacks are empty, so this component changes nothing at runtime.
+/// </summary>
+public class cubetranslate : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class material : MonoBehaviour {
+
+	void Start ()
+	{
+		
+
+	}
+	
+	void Update () {
+	
+	}
+}
