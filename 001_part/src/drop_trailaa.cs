@@ -6,7 +6,7 @@ using UnityEngine;
 		public GUIStyle timerText;
 		
 		
-		public followw scrpt;
+		public check_follow scrpt;
 		private bool startTimer;
 		private float timer;
 		private int time;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class gettraila : MonoBehaviour {
 public GUIStyle timerText ;
-public followw scrpt; 
+public check_follow scrpt; 
 private bool startTimer;
 private float timer;
 private int time;
