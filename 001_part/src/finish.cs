@@ -143,9 +143,9 @@ public class finish : MonoBehaviour {
 			if (PlayerPrefs.HasKey("BestTime")) {
 				if ((PosScript.timer < BestTimer) && PlayerPrefs.GetInt("Tracks") == 1) {
 					BestTimer = PosScript.timer;
-					// e.g. 75.4 s gives mints 1 and secs floor(15.4 + 1) = 16, shown as "1:16".
+					// e.g. 75.4 s gives mints 1 and secs floor(15.4) = 15, shown as "1:15", as CalcPosition shows it.
 					mints = Mathf.Floor(BestTimer / 60);
-					secs = Mathf.Floor(BestTimer % 60 + 1);
+					secs = Mathf.Floor(BestTimer % 60);
 					BestTime = string.Format("{0:0}:{1:00}", mints, secs);  	
 
 					PlayerPrefs.SetString("T1BestTime", BestTime);
@@ -154,7 +154,7 @@ public class finish : MonoBehaviour {
 				} else if ((PosScript.timer < BestTimer) && PlayerPrefs.GetInt("Tracks") == 2) {
 					BestTimer = PosScript.timer;
 					mints = Mathf.Floor(BestTimer / 60);
-					secs = Mathf.Floor(BestTimer % 60 + 1);
+					secs = Mathf.Floor(BestTimer % 60);
 					BestTime = string.Format("{0:0}:{1:00}", mints, secs); 
 
 					PlayerPrefs.SetString("T2BestTime", BestTime);
@@ -163,7 +163,7 @@ public class finish : MonoBehaviour {
 				} else if ((PosScript.timer < BestTimer) && PlayerPrefs.GetInt("Tracks") == 3) {
 					BestTimer = PosScript.timer;
 					mints = Mathf.Floor(BestTimer / 60);
-					secs = Mathf.Floor(BestTimer % 60 + 1);
+					secs = Mathf.Floor(BestTimer % 60);
 					BestTime = string.Format("{0:0}:{1:00}", mints, secs); 	
 
 					PlayerPrefs.SetString("T3BestTime", BestTime);

@@ -41,7 +41,7 @@ public class CitySelection : MonoBehaviour {
 			if (PlayerPrefs.GetString ("MusicOn") == "True") {
 				audio.PlayOneShot(ButtonSound, 2f);
 			}
-			if(PlayerPrefs.GetFloat("Dollars") >= 10000 || PlayerPrefs.GetString("SecondLevelUnlocked") == "True"){
+			if(PlayerPrefs.GetInt("Dollars") >= 10000 || PlayerPrefs.GetString("SecondLevelUnlocked") == "True"){
 				ContinueBool1 = true;
 			}
 		}

@@ -53,8 +53,8 @@ public class FinalDestination : MonoBehaviour {
 					done=true;
 				}	}
 		}
-		// Countdown shown on screen: timer 0 shows 1, 0.4 shows 0, and 1.5 shows -1.
-		time = Mathf.FloorToInt(1-timer); 
+		// Countdown shown on screen, the whole seconds left of two: timer 0.4 shows 1, and 1.5 shows 0.
+		time = Mathf.FloorToInt(2-timer); 
 	}
 
 	void OnTriggerEnter(Collider other){

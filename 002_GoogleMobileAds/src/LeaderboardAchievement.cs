@@ -43,6 +43,34 @@ PlayerPrefs.SetInt("OnceOnly", 1);
 		PlayerPrefs.SetInt("PostScore", 1);
 	}
 
+	// The police menu's buttons ask for these screens through the "leaderboard" and "achievement" flags.
+	void Update()
+	{
+		if(PlayerPrefs.GetInt("leaderboard") == 1)
+		{
+			if(!Social.localUser.authenticated)
+			{
+				Social.localUser.Authenticate((bool success) => {
+					// handle success or failure
+				});
+			}
+			Social.ShowLeaderboardUI();
+			PlayerPrefs.SetInt("leaderboard", 0);
+		}
+
+		if(PlayerPrefs.GetInt("achievement") == 1)
+		{
+			if(!Social.localUser.authenticated)
+			{
+				Social.localUser.Authenticate((bool success) => {
+					// handle success or failure
+				});
+			}
+			Social.ShowAchievementsUI();
+			PlayerPrefs.SetInt("achievement", 0);
+		}
+	}
+
 	void OnGUI()
 	{
 		GUI.depth = -2;

@@ -17,7 +17,7 @@ public class MoveGirl : MonoBehaviour {
 	void Update () {
 
 		
-		if(Vector3.Distance(Girl.transform.position, EndPointGirl1.transform.position) >= 0){
+		if(Vector3.Distance(Girl.transform.position, EndPointGirl1.transform.position) > 0){
 			// This moves the object the script is on, but the distance is measured from the
 			// Girl-tagged object. Speed is 2 units per second.
 			transform.position = Vector3.MoveTowards (transform.position, EndPointGirl1.transform.position, 2 * Time.deltaTime);

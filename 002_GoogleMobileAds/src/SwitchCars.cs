@@ -77,8 +77,8 @@ public class SwitchCars : MonoBehaviour {
 		DodgeBought = PlayerPrefs.GetInt("BoughtCoupe");
 		PorscheBought = PlayerPrefs.GetInt("BoughtPorsche");
 		
-		// GetKey is true on every frame the key is held, so holding it steps once per frame.
-		if(Input.GetKey(KeyCode.LeftArrow))
+		// GetKeyDown is true only in the frame the key goes down, so one press steps once.
+		if(Input.GetKeyDown(KeyCode.LeftArrow))
 		{
 			audio.PlayOneShot(TapSound);
 			Cars--;
