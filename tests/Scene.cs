@@ -57,11 +57,17 @@ public abstract class GameTest : IDisposable
 	protected static bool Logged(string text) { return Player.LogLines.Any(l => l.Contains(text)); }
 	protected static bool Drawn(string text) { return Player.Draws.Any(d => d.Contains(text)); }
 
+	/// <summary>Fails with the frame's draws and the log's end when nothing drawn has the text.</summary>
+	protected static void Shown(string text)
+	{
+		if (!Drawn(text)) throw new Xunit.Sdk.XunitException("nothing drawn with " + text + ":\n" + string.Join("\n", Player.Draws) + "\nlog:\n" + string.Join("\n", Player.LogLines.TakeLast(10)));
+	}
+
 	/// <summary>Taps the centre of the first draw that contains the text, then runs a frame to show the result.</summary>
 	protected static void ClickOn(string text)
 	{
-		string d = Player.Draws.FirstOrDefault(x => x.Contains(text));
-		if (d == null) throw new Xunit.Sdk.XunitException("nothing drawn with " + text + ":\n" + string.Join("\n", Player.Draws) + "\nlog:\n" + string.Join("\n", Player.LogLines.TakeLast(10)));
+		Shown(text);
+		string d = Player.Draws.First(x => x.Contains(text));
 		float[] r = d.Substring(d.LastIndexOf('(') + 1).TrimEnd(')').Split(',').Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 		Player.Click(r[0] + r[2] / 2, r[1] + r[3] / 2);
 		Player.Frame();

@@ -17,7 +17,7 @@ public class ScreenTests : GameTest
 		Player.Frame();
 		Assert.Equal(0, AudioListener.volume);
 		Assert.True(Logged("screen TapScreen"));
-		Assert.True(Drawn("Label \"TAP TO CONTINUE\""));
+		Shown("Label \"TAP TO CONTINUE\"");
 		Player.Key(KeyCode.Space);
 		Assert.True(Logged("PlayOneShot click"));
 		Assert.Equal(1, Application.loadedLevel);
@@ -36,8 +36,8 @@ public class ScreenTests : GameTest
 		ClickOn("[1]");
 		Assert.Equal(1, PlayerPrefs.GetInt("Load"));
 		Player.Frame();
-		Assert.True(Drawn("[9]"));
-		Assert.True(Drawn("[25] (294.4, 331.2"));
+		Shown("[9]");
+		Shown("[25] (294.4, 331.2");
 		ClickOn("[25]");
 		Assert.Equal(0, Application.loadedLevel);
 		ClickOn("[9]");
@@ -73,10 +73,10 @@ public class MenuTests : GameTest
 		ClickOn("[arrow]");
 		ClickOn("\"SELECT\"");
 		ClickOn("[arrow]");
-		Assert.True(Drawn("\"SILVER\""));
+		Shown("\"SILVER\"");
 		ClickOn("[arrow]");
-		Assert.True(Drawn("\"TEAL\""));
-		Assert.True(Drawn("Label \"n\""));
+		Shown("\"TEAL\"");
+		Shown("Label \"n\"");
 		Assert.False(Drawn("\"SELECT\""));
 		ClickOn("[arrow]");
 		ClickOn("[arrow]");
@@ -139,11 +139,11 @@ public class MenuTests : GameTest
 		Menu menu = PoliceMenu();
 		menu.LevelsBool = true;
 		Player.Frame();
-		Assert.True(Drawn("[23]"));
+		Shown("[23]");
 		Assert.False(Drawn("[24]"));
 		ClickOn("[30]");
 		Player.Frame();
-		Assert.True(Drawn("Label \"1000\""));
+		Shown("Label \"1000\"");
 		Player.Wait(3);
 		Assert.False(Drawn("Label \"1000\""));
 		ClickOn("[23]");
@@ -166,7 +166,7 @@ public class MenuTests : GameTest
 		Assert.Equal(0.5f, g.audio.pitch);
 		Player.Wait(15.98f);
 		Assert.Equal(200f, menu.RotAngle);
-		Assert.True(Drawn("Label \"166 K/H\""));
+		Shown("Label \"166 K/H\"");
 		Assert.Equal(7, Player.Draws.Count(d => d.Contains("obar")));
 		Assert.False(Drawn("rbar"));
 		Assert.InRange(g.audio.pitch, 2.49f, 2.51f);
@@ -270,8 +270,8 @@ public class MenuTests : GameTest
 		SwitchCars cars = Garage();
 		Player.Key(KeyCode.LeftArrow, 3);
 		Assert.Equal(3, cars.Cars);
-		Assert.True(Drawn("\"DODGE     CHALLENGER\""));
-		Assert.True(Drawn("\"$1000\""));
+		Shown("\"DODGE     CHALLENGER\"");
+		Shown("\"$1000\"");
 		ClickOn("[4]");
 		Player.Frame();
 		Assert.Equal(1, PlayerPrefs.GetInt("BoughtCoupe"));
@@ -319,8 +319,8 @@ public class MenuTests : GameTest
 		Player.Frame();
 		ClickOn("[5]");
 		Player.Frame();
-		Assert.True(Drawn("Texture highway"));
-		Assert.True(Drawn("\"$500\""));
+		Shown("Texture highway");
+		Shown("\"$500\"");
 		ClickOn("[4]");
 		Player.Frame();
 		Assert.Equal(100, PlayerPrefs.GetInt("AvailCash"));

@@ -125,7 +125,7 @@ namespace UnityEngine
 		/// <summary>screenPosition has its origin at the bottom left, as Input's positions.</summary>
 		public bool HitTest(Vector3 screenPosition)
 		{
-			return enabled && gameObject.activeInHierarchy && ScreenRect.Contains(screenPosition);
+			return ScreenRect.Contains(screenPosition);
 		}
 	}
 }

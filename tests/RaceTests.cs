@@ -1,0 +1,314 @@
+using System.Linq;
+using UnityEngine;
+using UnityHost;
+using Xunit;
+
+public class RaceTests : GameTest
+{
+	finish finishLine;
+	CalcPosition calc;
+	CarPosition player;
+	CarControl control;
+
+	GameObject Point(int n, float z)
+	{
+		GameObject p = Make("Point" + n, "CheckPoint");
+		p.transform.position = new Vector3(0, 0, z);
+		return p;
+	}
+
+	/// <summary>A track with checkpoints every 10 units, the player's car and three AI cars.</summary>
+	void Race(int laps)
+	{
+		PlayerPrefs.SetInt("Laps", laps);
+		PlayerPrefs.SetInt("Tracks", 1);
+		for (int n = 0; n < 4; n++) Point(n, 10 * n + 10);
+		GameObject line = Make("Finish");
+		line.AddComponent<BoxCollider>();
+		finishLine = line.AddComponent<finish>();
+		finishLine.MenuSkin = Skin(10);
+		GameObject car = Make("Car", "Player");
+		control = car.AddComponent<CarControl>();
+		player = car.AddComponent<CarPosition>();
+		player.checkPointFlag = new bool[18];
+		player.finishScript = finishLine;
+		player.ChkPoint = GameObject.Find("Point0");
+		finishLine.CarCtrl = new[] { control };
+		calc = Make("Position").AddComponent<CalcPosition>();
+		calc.CarPos = new[] { player };
+		calc.FinishScript = finishLine;
+		calc.AI1Pos = AI<AI1Position>("AI1", p => { p.FinishScript = finishLine; p.ChkPoint = player.ChkPoint; });
+		calc.AI2Pos = AI<AI2Position>("AI2", p => { p.FinishScript = finishLine; p.ChkPoint = player.ChkPoint; });
+		calc.AI3Pos = AI<AI3Position>("AI3", p => { p.FinishScript = finishLine; p.ChkPoint = player.ChkPoint; });
+		finishLine.PosScript = calc;
+		finishLine.AI1 = GameObject.Find("AI1").GetComponent<AICarScript>();
+		finishLine.AI2 = GameObject.Find("AI2").GetComponent<AICarScript>();
+		finishLine.AI3 = GameObject.Find("AI3").GetComponent<AICarScript>();
+		Player.Frame();
+	}
+
+	static T AI<T>(string name, System.Action<T> setup) where T : Component
+	{
+		GameObject g = Make(name, name);
+		g.AddComponent<Rigidbody>();
+		AICarScript ai = g.AddComponent<AICarScript>();
+		ai.wheelFL = g.AddComponent<WheelCollider>();
+		ai.wheelFR = g.AddComponent<WheelCollider>();
+		ai.wheelRL = g.AddComponent<WheelCollider>();
+		ai.wheelRR = g.AddComponent<WheelCollider>();
+		T position = g.AddComponent<T>();
+		setup(position);
+		return position;
+	}
+
+	[Fact]
+	public void Job10_PlacesFromCheckpointsAndDistance()
+	{
+		Race(1);
+		Player.Trigger(player.gameObject, GameObject.Find("Point1"));
+		Assert.Equal(0, player.i);
+		Player.Trigger(player.gameObject, GameObject.Find("Point0"));
+		Assert.Equal(1, player.i);
+		player.transform.position = new Vector3(0, 0, 19);
+		GameObject ai2 = GameObject.Find("AI2"), ai3 = GameObject.Find("AI3");
+		Player.Trigger(ai2, GameObject.Find("Point0"));
+		Assert.Equal(0, calc.AI2Pos.i / 2);
+		Player.Trigger(ai2, GameObject.Find("Point0"));
+		ai2.transform.position = new Vector3(0, 0, 15);
+		for (int n = 0; n < 4; n++) Player.Trigger(ai3, GameObject.Find("Point" + (n / 2)));
+		Player.Frame();
+		Assert.Equal(2, calc.position);
+		Shown("Label \"2/4\"");
+		Shown("Label \"1/2\"");
+		ai2.transform.position = new Vector3(0, 0, 19.5f);
+		Player.Frame();
+		Player.Frame();
+		Shown("Label \"3/4\"");
+		finishLine.CarEnd = true;
+		Player.Frame();
+		Assert.False(Drawn("/4\""));
+	}
+
+	[Fact]
+	public void RaceHudShowsTheTimeWithoutLaps()
+	{
+		Race(0);
+		Player.Wait(61);
+		Shown("Label \"1:01\"");
+	}
+
+	[Fact]
+	public void Job11_FinishPaysThePlaceOnceAndStoresTheBestTime()
+	{
+		Race(1);
+		for (int n = 0; n < 3; n++) Player.Trigger(finishLine.gameObject, player.gameObject);
+		Assert.True(finishLine.CarEnd);
+		calc.timer = 59.5f;
+		Player.Frame();
+		Assert.Equal(1, PlayerPrefs.GetInt("GameOver"));
+		Assert.Equal(1, control.brakeInput);
+		PlayerPrefs.SetInt("GameOver", 0);
+		Player.Wait(2.02f);
+		Assert.Equal(0, PlayerPrefs.GetInt("GameOver"));
+		Assert.Equal("0:59", PlayerPrefs.GetString("T1BestTime"));
+		Shown("Label \"1ST\"");
+		Shown("Label \"$1000\"");
+		Assert.False(control.enabled);
+		Player.Wait(1);
+		Assert.Equal(1000, PlayerPrefs.GetInt("AvailCash"));
+		ClickOn("[9]");
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void FinishKeepsABetterStoredTimeAndRetryReloads()
+	{
+		PlayerPrefs.SetString("BestTime", "9:00");
+		PlayerPrefs.SetFloat("T1BestTimer", 50);
+		PlayerPrefs.SetString("T1BestTime", "0:50");
+		Race(1);
+		finishLine.CarEnd = true;
+		calc.timer = 70;
+		Player.Wait(2.1f);
+		Assert.Equal("0:50", PlayerPrefs.GetString("T1BestTime"));
+		Shown("Label \"1:12\"");
+		Shown("Label \"4TH\"");
+		Player.LoadLevel(9);
+		Race(1);
+		finishLine.CarEnd = true;
+		Player.Wait(2.1f);
+		ClickOn("[8]");
+		Assert.Equal(9, Application.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void FinishBrakesAnAIPastItsLaps()
+	{
+		Race(1);
+		GameObject ai1 = GameObject.Find("AI1");
+		Player.Trigger(finishLine.gameObject, ai1);
+		Player.Trigger(finishLine.gameObject, ai1);
+		Assert.True(finishLine.AI1.enabled);
+		Player.Trigger(finishLine.gameObject, ai1);
+		Assert.False(finishLine.AI1.enabled);
+		Assert.Equal(50, finishLine.AI1.wheelRR.brakeTorque);
+		Assert.Equal(45, finishLine.AI1.wheelFL.steerAngle);
+		Assert.True(finishLine.AI2.enabled);
+	}
+
+	[Fact]
+	public void Job12_AIHelpersBrakeReverseAndSwap()
+	{
+		GameObject car = Make("AICar", "AI");
+		car.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
+		AICarScript ai = car.AddComponent<AICarScript>();
+		ai.wheelRL = car.AddComponent<WheelCollider>();
+		ai.wheelRR = car.AddComponent<WheelCollider>();
+		AIBrakeSector sector = Make("Sector").AddComponent<AIBrakeSector>();
+		sector.maxBreakTorque = 300;
+		sector.minCarSpeed = 30;
+		Player.Frame();
+		Assert.Equal(36, ai.currentSpeed, 3);
+		Player.TriggerStay(sector.gameObject, car);
+		Assert.Equal(300, ai.wheelRR.brakeTorque);
+		Assert.True(ai.inSector);
+		car.rigidbody.velocity = new Vector3(0, 0, 5);
+		Player.Frame();
+		Player.TriggerStay(sector.gameObject, car);
+		Assert.Equal(0, ai.wheelRL.brakeTorque);
+		Player.TriggerStay(sector.gameObject, car);
+		Player.TriggerExit(sector.gameObject, car);
+		Assert.False(ai.isBreaking);
+
+		TrafficCarAI_2 traffic = car.AddComponent<TrafficCarAI_2>();
+		traffic.carAI = ai;
+		ai.stop = true;
+		Player.Wait(2.9f);
+		Assert.False(ai.reversing);
+		Player.Wait(0.2f);
+		Assert.True(ai.reversing);
+		Player.Wait(3);
+		Assert.True(ai.stop);
+		Player.Wait(5);
+		Assert.False(ai.stop);
+		Assert.False(ai.reversing);
+
+		BarrierCollider barrier = Make("Gate").AddComponent<BarrierCollider>();
+		barrier.barrier = Make("Barrier");
+		barrier.barrier1 = Make("Barrier1");
+		barrier.barrier1.SetActive(false);
+		barrier.CheckPoints = Make("CheckPoints");
+		barrier.ChkPoints7 = Make("ChkPoints7");
+		barrier.ChkPoints8 = Make("ChkPoints8");
+		Player.Trigger(barrier.gameObject, car);
+		Assert.False(barrier.barrier.activeSelf);
+		Assert.True(barrier.barrier1.activeSelf);
+		Assert.False(barrier.ChkPoints8.activeSelf);
+
+		AICarDetector detector = Make("Detector").AddComponent<AICarDetector>();
+		detector.thisRight = true;
+		detector.thisLeft = true;
+		Player.Frame();
+		Assert.True(detector.thisRight);
+		Assert.False(detector.thisLeft);
+
+		Counter counter = Make("Counter").AddComponent<Counter>();
+		counter.Car = Make("PlayerCar").AddComponent<CarControl>();
+		counter.Car.enabled = false;
+		Player.Frame();
+		Assert.True(counter.Car.enabled);
+	}
+
+	[Fact]
+	public void Job13_RaceCameraViewsButtonsAndReverse()
+	{
+		string[] names = { "Camera", "Emp_Rev_button", "green_Rev_button", "Emp_Top_button", "green_Top_button", "Emp_right_button",
+			"green_right_button", "Emp_left_button", "green_left_button", "Emp_back_button", "green_back_button", "Camera_BG_button" };
+		GameObject prefab = new GameObject("Buttons");
+		for (int n = 0; n < names.Length; n++) Button(names[n], 100 * n, 0, 90, 90).transform.parent = prefab.transform;
+		Player.Register("Buttons", prefab);
+		Object.Instantiate(prefab);
+		GameObject car = Make("Bus");
+		car.AddComponent<Rigidbody>();
+		car.transform.position = new Vector3(0, 0, 0);
+		GameObject cam = Make("Main Camera");
+		CarCameraScript view = cam.AddComponent<CarCameraScript>();
+		view.BusView = car.transform;
+		view.car = car.transform;
+		view.firstCamDistance = 10;
+		CanControlScript.started = true;
+		Player.Wait(3.1f);
+		Assert.DoesNotContain(Player.Draws, d => d.StartsWith("GUITexture Emp_Top_button"));
+		Player.Click(45, 675);
+		Player.Frame();
+		Assert.Contains(Player.Draws, d => d.StartsWith("GUITexture Emp_Top_button"));
+		Player.Wait(1);
+		Player.Click(45, 675);
+		Assert.Contains(Player.Draws, d => d.StartsWith("GUITexture Emp_Top_button"));
+		Player.Click(345, 675);
+		Player.Frame();
+		Assert.Equal(0, view.CamPos);
+		Assert.Contains(Player.Draws, d => d.StartsWith("GUITexture green_Top_button"));
+		Assert.DoesNotContain(Player.Draws, d => d.StartsWith("GUITexture Emp_Top_button"));
+		Player.Wait(5);
+		Assert.InRange(cam.transform.position.y, 39, 40);
+		Player.Click(945, 675);
+		Player.Wait(5);
+		Assert.Equal(1, view.CamPos);
+		Assert.InRange(cam.transform.position.z, -21, -19);
+		car.rigidbody.velocity = new Vector3(0, 0, -5);
+		Player.Wait(5);
+		Assert.InRange(cam.transform.position.z, 19, 21);
+		Assert.Contains(Player.Draws, d => d.StartsWith("GUITexture green_Rev_button"));
+	}
+
+	[Fact]
+	public void Job14_BrakeButtonAndKeyBrakeTheCar()
+	{
+		GameObject car = Make("Car");
+		CarControleScript control = car.AddComponent<CarControleScript>();
+		car.AddComponent<CarControleNitro>();
+		GameObject hud = Make("Hud");
+		hud.transform.parent = car.transform;
+		hud.AddComponent<TochScript>().buttonBrake = new Rect(0, 600, 100, 100);
+		Player.Frame();
+		Player.Key(KeyCode.Y);
+		Assert.True(control.braked);
+		control.braked = false;
+		ClickOn("\"Brake\"");
+		Assert.True(control.braked);
+	}
+
+	[Fact]
+	public void Job15_EachContactSpawnsASparkAndASound()
+	{
+		GameObject spark = Make("Spark"), sound = Make("Crash");
+		Player.Register("spark", spark);
+		Player.Register("crash", sound);
+		GameObject car = Make("Car");
+		SparkCollision sparks = car.AddComponent<SparkCollision>();
+		sparks.Sparks = spark;
+		sparks.CollisionSound = sound;
+		Player.Collide(car, Make("Wall"), new Vector3(1, 0, 0), new Vector3(2, 0, 0));
+		Assert.NotNull(GameObject.Find("Spark(Clone)"));
+		Assert.Equal(new Vector3(1, 0, 0), GameObject.Find("Crash(Clone)").transform.position);
+		Assert.Equal(2, Player.LogLines.Count(l => l == "Spark"));
+	}
+
+	[Fact]
+	public void Job16_WaypointsHandOnWithinSixUnits()
+	{
+		GameObject a = Make("A"), b = Make("B");
+		a.SetActive(false);
+		b.transform.position = new Vector3(0, 0, 20);
+		WayPoint first = a.AddComponent<WayPoint>(), second = b.AddComponent<WayPoint>();
+		first.next = second;
+		first.isStart = true;
+		a.SetActive(true);
+		Assert.Same(first, WayPoint.start);
+		Assert.Equal(1, Player.LogLines.Count(l => l.Contains("not connected")));
+		Assert.Equal(Vector3.zero, first.CalculateTargetPosition(new Vector3(0, 0, 6)));
+		Assert.Equal(new Vector3(0, 0, 20), first.CalculateTargetPosition(new Vector3(0, 0, 5.9f)));
+	}
+}
