@@ -20,6 +20,8 @@ namespace UnityHost
 		public static bool HasQuit { get; private set; }
 		static List<string> lastDraws = new List<string>();
 		public static IReadOnlyList<string> Draws { get { return lastDraws; } }
+		/// <summary>The scene's objects, active or not.</summary>
+		public static IReadOnlyList<GameObject> Objects { get { return Scene.objects.ToArray(); } }
 		static Vector2? pendingClick;
 
 		public static void Log(string line)

@@ -1,0 +1,93 @@
+using System.Linq;
+using UnityEngine;
+using UnityHost;
+using Xunit;
+
+public class PoliceTests : GameTest
+{
+	[Fact]
+	public void Job25_MissionPicksAndDropsTheCriminal()
+	{
+		PlayerPrefs.SetInt("Dollars", 100);
+		GameObject criminal = Make("Criminal", "Criminal");
+		criminal.AddComponent<Animation>();
+		GameObject criminal1 = Make("Criminal1", "Criminal1");
+		GameObject pickup = Make("Pickup", "Majic"), drop = Make("Drop", "Majic1");
+		GameObject audience = Make("Audience", "SetAudiance");
+		GameObject police2 = Make("Police2", "PoliceCar2"), police3 = Make("Police3", "PoliceCar3");
+		police2.transform.position = new Vector3(10, 0, 0);
+		police3.transform.position = new Vector3(0, 0, 200);
+		PoliceCarAI1 near = police2.AddComponent<PoliceCarAI1>();
+		police3.AddComponent<PoliceCarAI>();
+		GameObject cam = Make("Camera", "MainCamera");
+		cam.AddComponent<Camera>();
+		Make("Navigator", "Navigator");
+		GameObject player = Make("PlayerCar", "Player");
+		CriminalPick mission = player.AddComponent<CriminalPick>();
+		Player.Frame();
+		Assert.Equal(0, PlayerPrefs.GetInt("Counter"));
+		Assert.Equal("False", PlayerPrefs.GetString("Arrested"));
+		Assert.False(criminal1.activeSelf || audience.activeSelf || drop.activeSelf || police2.activeSelf);
+		Player.Collide(player, pickup);
+		Assert.False(criminal.activeSelf);
+		Assert.True(audience.activeSelf && police2.activeSelf && police3.activeSelf);
+		Assert.Equal(80, Camera.main.fieldOfView);
+		Player.Wait(1);
+		Assert.Equal(1, PlayerPrefs.GetInt("Counter"));
+		Assert.True(drop.activeSelf);
+		Assert.Equal(40, Camera.main.fieldOfView);
+		Player.Wait(1.1f);
+		Assert.InRange(police3.transform.position.z, 190, 199.9f);
+		Assert.InRange(police2.transform.eulerAngles.y, 269, 271);
+		Player.Collide(player, police2);
+		Assert.Equal("True", PlayerPrefs.GetString("Arrested"));
+		Player.Collide(player, drop);
+		Assert.True(criminal1.activeSelf);
+		Assert.False(audience.activeSelf);
+		Assert.Equal("True", PlayerPrefs.GetString("AudianceDropped"));
+		Player.Wait(2.9f);
+		Assert.Equal(1, Time.timeScale);
+		Player.Wait(0.2f);
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal("True", PlayerPrefs.GetString("LevelComplete"));
+		Assert.Equal(150, PlayerPrefs.GetInt("Dollars"));
+		Shown("Texture gamewinbg");
+		Assert.False(GameObject.FindWithTag("Navigator"));
+	}
+
+	[Fact]
+	public void Job26_CoinsAfterADropAndFinesForCrashes()
+	{
+		GameObject coin = Make("Coin");
+		Player.Register("coin", coin);
+		CoinMovement coins = Make("Coins").AddComponent<CoinMovement>();
+		coins.CoinsPrefab = coin;
+		coins.CoinsPosition = Make("CoinSpot");
+		Player.Frame();
+		PlayerPrefs.SetString("AudianceDropped", "True");
+		Player.Wait(3);
+		Assert.InRange(Player.Objects.Count(g => g.name == "Coin(Clone)"), 6, 7);
+		Player.Wait(2.5f);
+		Assert.DoesNotContain(Player.Objects, g => g.name == "Coin(Clone)");
+
+		PlayerPrefs.SetInt("Dollars", 20);
+		GameObject car = Make("Car");
+		DollarsReduction fines = car.AddComponent<DollarsReduction>();
+		fines.CrashSound = Make("Crash");
+		fines.MenuSkin = Skin(20);
+		Player.Frame();
+		Player.Collide(car, Make("Road"));
+		Assert.Equal(20, PlayerPrefs.GetInt("Dollars"));
+		Player.Collide(car, Make("Lamp", "Collision"));
+		Assert.Equal(15, PlayerPrefs.GetInt("Dollars"));
+		Assert.True(fines.CrashSound.activeSelf);
+		Player.Frame();
+		string first = Player.Draws.First(d => d.Contains("\"-5$\""));
+		Player.Wait(0.5f);
+		Assert.NotEqual(first, Player.Draws.First(d => d.Contains("\"-5$\"")));
+		Assert.True(PlayerPrefs.GetFloat("CarHealth") < 1000);
+		Player.Wait(0.6f);
+		Assert.False(fines.CrashSound.activeSelf);
+		Assert.False(Drawn("-5$"));
+	}
+}
