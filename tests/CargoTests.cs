@@ -242,7 +242,7 @@ public class CargoTests : GameTest
 		gate.AddComponent<Animation>();
 		gate.AddComponent<animation_trailer>();
 		GameObject light = Make("ParkLight");
-		light.AddComponent<MeshRenderer>();
+		light.AddComponent<Renderer>();
 		light.AddComponent<materialss>();
 		main_gameplay game = Make("Gameplay").AddComponent<main_gameplay>();
 		game.car_Camera = Make("CarCamera");

@@ -13,6 +13,7 @@ public abstract class GameTest : IDisposable
 	{
 		Player.Output = Environment.GetEnvironmentVariable("GAME_LOG") == null ? null : Console.Out;
 		Player.Loader = null;
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-prefs.txt"));
 		Player.Reset();
 		CanControlScript.started = false;
 		CanControlScript1.started = false;

@@ -81,7 +81,7 @@ public class SmallTests : GameTest
 		GameObject spinner = Make("Spinner");
 		spinner.AddComponent<rotator>();
 		GameObject glow = Make("Glow");
-		glow.AddComponent<MeshRenderer>();
+		glow.AddComponent<Renderer>();
 		changecolor tint = glow.AddComponent<changecolor>();
 		tint.colorStart = Color.red;
 		tint.colorEnd = Color.green;

@@ -27,8 +27,6 @@ namespace GoogleMobileAds.Api
 		readonly IGoogleMobileAdsBannerClient client = new StandInAdClient();
 		public BannerView(string adUnitId, AdSize adSize, AdPosition position) { client.CreateBannerView(adUnitId, adSize, position); }
 		public void LoadAd(AdRequest request) { client.LoadAd(request); }
-		public void Show() { client.ShowBannerView(); }
-		public void Hide() { client.HideBannerView(); }
 		public void Destroy() { client.DestroyBannerView(); }
 	}
 
@@ -39,7 +37,6 @@ namespace GoogleMobileAds.Api
 		public void LoadAd(AdRequest request) { client.LoadAd(request); }
 		public bool IsLoaded() { return client.IsLoaded(); }
 		public void Show() { client.ShowInterstitial(); }
-		public void Destroy() { client.DestroyInterstitial(); }
 	}
 }
 

@@ -10,7 +10,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1, pitch = 1;
-		public bool loop;
 		public void PlayOneShot(AudioClip clip, float volumeScale) { PlayOneShot(clip); }
 		public void PlayOneShot(AudioClip clip) { UnityHost.Player.Log("PlayOneShot " + (clip ? clip.name : "(none)") + " on " + gameObject.name); }
 		public void Play() { UnityHost.Player.Log("Play " + (clip ? clip.name : "(none)") + " on " + gameObject.name); }
@@ -41,8 +40,6 @@ namespace UnityEngine
 		Material own;
 		public Material material { get { return own ?? (own = new Material { name = gameObject.name }); } set { own = value; } }
 	}
-
-	public class MeshRenderer : Renderer { }
 
 	public class Camera : Behaviour
 	{
@@ -80,7 +77,6 @@ namespace UnityEngine
 	}
 
 	public class BoxCollider : Collider { }
-	public class MeshCollider : Collider { }
 
 	public class WheelCollider : Collider
 	{
@@ -101,7 +97,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public ContactPoint[] contacts = new ContactPoint[0];
-		public Vector3 relativeVelocity;
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
 	}

@@ -7,22 +7,16 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public class Texture : Object
-	{
-		public int width = 1, height = 1;
-	}
+	public class Texture : Object { }
 
 	public class Texture2D : Texture { }
 
 	public class Font : Object { }
 
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-
 	[Serializable]
 	public class GUIStyleState
 	{
 		public Color textColor = Color.white;
-		public Texture2D background;
 	}
 
 	[Serializable]
@@ -31,7 +25,6 @@ namespace UnityEngine
 		public string name = "";
 		public int fontSize;
 		public Font font;
-		public TextAnchor alignment;
 		public GUIStyleState normal = new GUIStyleState();
 		public GUIStyle() { }
 		public GUIStyle(string name) { this.name = name; }
