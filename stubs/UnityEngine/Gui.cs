@@ -96,9 +96,7 @@ namespace UnityEngine
 		public static void RotateAroundPivot(float angle, Vector2 pivotPoint) { GUI.Note("Rotate " + angle.ToString("0.##") + " " + pivotPoint); }
 	}
 
-	public class GUIElement : Behaviour { }
-
-	public class GUITexture : GUIElement
+	public class GUITexture : Behaviour
 	{
 		public Texture texture;
 		public Rect pixelInset;
