@@ -18,7 +18,7 @@ public class ScreenTests : GameTest
 		Assert.Equal(0, AudioListener.volume);
 		Assert.True(Logged("screen TapScreen"));
 		Shown("Label \"TAP TO CONTINUE\"");
-		Player.Key(KeyCode.Space);
+		Player.Click(640, 360);
 		Assert.True(Logged("PlayOneShot click"));
 		Assert.Equal(1, Application.loadedLevel);
 	}
