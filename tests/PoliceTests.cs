@@ -56,20 +56,8 @@ public class PoliceTests : GameTest
 	}
 
 	[Fact]
-	public void Job26_CoinsAfterADropAndFinesForCrashes()
+	public void Job26_FinesForCrashesAndCoinsAfterEachDrop()
 	{
-		GameObject coin = Make("Coin");
-		Player.Register("coin", coin);
-		CoinMovement coins = Make("Coins").AddComponent<CoinMovement>();
-		coins.CoinsPrefab = coin;
-		coins.CoinsPosition = Make("CoinSpot");
-		Player.Frame();
-		PlayerPrefs.SetString("AudianceDropped", "True");
-		Player.Wait(3);
-		Assert.InRange(Player.Objects.Count(g => g.name == "Coin(Clone)"), 6, 7);
-		Player.Wait(2.5f);
-		Assert.DoesNotContain(Player.Objects, g => g.name == "Coin(Clone)");
-
 		PlayerPrefs.SetInt("Dollars", 20);
 		GameObject car = Make("Car");
 		DollarsReduction fines = car.AddComponent<DollarsReduction>();
@@ -89,5 +77,31 @@ public class PoliceTests : GameTest
 		Player.Wait(0.6f);
 		Assert.False(fines.CrashSound.activeSelf);
 		Assert.False(Drawn("-5$"));
+
+		GameObject coin = Make("Coin");
+		Player.Register("coin", coin);
+		CoinMovement coins = Make("Coins").AddComponent<CoinMovement>();
+		coins.CoinsPrefab = coin;
+		coins.CoinsPosition = Make("CoinSpot");
+		foreach (string tag in new[] { "Criminal", "Criminal1", "Criminal2", "Criminal3", "SetAudiance", "SetAudiance1", "Navigator" }) Make(tag, tag);
+		GameObject[] points = new[] { "Majic", "Majic1", "Majic2", "Majic3" }.Select(tag => Make(tag, tag)).ToArray();
+		Make("Police2", "PoliceCar2").AddComponent<PoliceCarAI1>();
+		Make("Police3", "PoliceCar3").AddComponent<PoliceCarAI>();
+		Make("Camera", "MainCamera").AddComponent<Camera>();
+		GameObject player = Make("PlayerCar", "Player");
+		player.AddComponent<CriminalPick1>();
+		Player.Frame();
+		// Each drop (Majic1, then Majic3) spawns coins for 2 s, each gone 3 s later.
+		for (int drop = 1; drop <= 3; drop += 2)
+		{
+			Player.Collide(player, points[drop - 1]);
+			Player.Wait(1);
+			Player.Collide(player, points[drop]);
+			Player.Wait(2.5f);
+			Assert.InRange(Player.Objects.Count(g => g.name == "Coin(Clone)"), 6, 7);
+			if (drop == 3) break;
+			Player.Wait(3);
+			Assert.DoesNotContain(Player.Objects, g => g.name == "Coin(Clone)");
+		}
 	}
 }

@@ -133,12 +133,15 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void PoliceLevelGridUnlocksByDollarsAndShowsThePrice()
+	public void Job04_PoliceLevelGridOpensUnlocksByDollarsAndShowsThePrice()
 	{
 		PlayerPrefs.SetInt("Dollars", 500);
-		Menu menu = PoliceMenu();
-		menu.LevelsBool = true;
-		Player.Frame();
+		PoliceMenu();
+		ClickOn("[21]");
+		Assert.True(Logged("PlayOneShot"));
+		ClickOn("[33]");
+		Assert.False(Drawn("[23]"));
+		ClickOn("[21]");
 		Shown("[23]");
 		Assert.False(Drawn("[24]"));
 		ClickOn("[30]");

@@ -303,6 +303,10 @@ public class Menu : MonoBehaviour
 				
 				if(GUI.Button(new Rect(SW*0.7f,SH*0.18f, SW*0.13f, SH*0.15f),string.Empty,mySkin.customStyles[21]))
 				{	
+					if(PlayerPrefs.GetString("MusicOn")=="True")
+					gameObject.audio.PlayOneShot(Button_Clicked,2);
+					
+					LevelsBool = true;
 				}
 				
 				

@@ -237,7 +237,7 @@ void OnCollisionEnter(Collision collision)
 			MainCamera.transform.Translate(0,300*Time.smoothDeltaTime,0);
 			MainCamera.transform.Rotate(0, 300 * Time.smoothDeltaTime, 0);
 			Criminal3.SetActive(false);
-			PlayerPrefs.SetString("AudianceDropped","True");
+			PlayerPrefs.SetString("AudianceDropped1","True");
 			AudianceSet1.SetActive(false);
 		Invoke("DropCriminal1", 1);
 			Invoke("EnableSuccess", 3);

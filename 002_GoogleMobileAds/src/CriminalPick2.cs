@@ -300,7 +300,7 @@ public class CriminalPick2 : MonoBehaviour
 			MainCamera.transform.Translate(0,300*Time.smoothDeltaTime,0);
 			MainCamera.transform.Rotate(0, 300 * Time.smoothDeltaTime, 0);
 			Criminal3.SetActive(false);
-			PlayerPrefs.SetString("AudianceDropped","True");
+			PlayerPrefs.SetString("AudianceDropped1","True");
 			AudianceSet.SetActive(false);
 			AudianceSet1.SetActive(false);
 			AudianceSet2.SetActive(false);

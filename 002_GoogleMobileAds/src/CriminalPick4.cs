@@ -376,7 +376,7 @@ public class CriminalPick4 : MonoBehaviour {
 			
 			Criminal3.SetActive (false);
 			
-			PlayerPrefs.SetString ("AudianceDropped", "True");
+			PlayerPrefs.SetString ("AudianceDropped1", "True");
 			
 			
 			AudianceSet.SetActive (false);
