@@ -84,7 +84,11 @@ public class RaceTests : GameTest
 		Player.Frame();
 		Player.Frame();
 		Shown("Label \"3/4\"");
-		finishLine.CarEnd = true;
+		// AI1, a lap ahead on a lower checkpoint, ranks ahead too.
+		Player.Trigger(finishLine.gameObject, GameObject.Find("AI1"));
+		Player.Frame();
+		Shown("Label \"4/4\"");
+		for (int n = 0; n < 3; n++) Player.Trigger(finishLine.gameObject, player.gameObject);
 		Player.Frame();
 		Assert.False(Drawn("/4\""));
 	}
@@ -101,21 +105,29 @@ public class RaceTests : GameTest
 	public void Job11_FinishPaysThePlaceOnceAndStoresTheBestTime()
 	{
 		Race(1);
+		GameObject ai1 = GameObject.Find("AI1");
+		ai1.transform.position = new Vector3(0, 0, 5);
+		player.transform.position = new Vector3(0, 0, 2);
+		Player.Wait(70.5f);
+		// AI1 finishes first; the player crosses on the same checkpoint, farther from the next.
+		for (int n = 0; n < 3; n++) Player.Trigger(finishLine.gameObject, ai1);
 		for (int n = 0; n < 3; n++) Player.Trigger(finishLine.gameObject, player.gameObject);
 		Assert.True(finishLine.CarEnd);
-		calc.timer = 59.5f;
 		Player.Frame();
 		Assert.Equal(1, PlayerPrefs.GetInt("GameOver"));
 		Assert.Equal(1, control.brakeInput);
 		PlayerPrefs.SetInt("GameOver", 0);
+		// The player's car rolls on past AI1 while the results wait.
+		player.transform.position = new Vector3(0, 0, 8);
 		Player.Wait(2.02f);
 		Assert.Equal(0, PlayerPrefs.GetInt("GameOver"));
-		Assert.Equal("0:59", PlayerPrefs.GetString("T1BestTime"));
-		Shown("Label \"1ST\"");
-		Shown("Label \"$1000\"");
+		Assert.Equal("1:10", PlayerPrefs.GetString("T1BestTime"));
+		Assert.Equal(2, Player.Draws.Count(d => d.StartsWith("Label \"1:10\"")));
+		Shown("Label \"2ND\"");
+		Shown("Label \"$500\"");
 		Assert.False(control.enabled);
 		Player.Wait(1);
-		Assert.Equal(1000, PlayerPrefs.GetInt("AvailCash"));
+		Assert.Equal(500, PlayerPrefs.GetInt("AvailCash"));
 		ClickOn("[9]");
 		Assert.Equal(1, Application.loadedLevel);
 	}
@@ -127,15 +139,14 @@ public class RaceTests : GameTest
 		PlayerPrefs.SetFloat("T1BestTimer", 50);
 		PlayerPrefs.SetString("T1BestTime", "0:50");
 		Race(1);
-		finishLine.CarEnd = true;
-		calc.timer = 70;
+		Player.Wait(60.5f);
+		for (int n = 0; n < 3; n++) Player.Trigger(finishLine.gameObject, player.gameObject);
 		Player.Wait(2.1f);
 		Assert.Equal("0:50", PlayerPrefs.GetString("T1BestTime"));
-		Shown("Label \"1:12\"");
-		Shown("Label \"4TH\"");
+		Shown("Label \"1:00\"");
 		Player.LoadLevel(9);
 		Race(1);
-		finishLine.CarEnd = true;
+		for (int n = 0; n < 3; n++) Player.Trigger(finishLine.gameObject, player.gameObject);
 		Player.Wait(2.1f);
 		ClickOn("[8]");
 		Assert.Equal(9, Application.loadedLevel);
@@ -228,7 +239,6 @@ public class RaceTests : GameTest
 		GameObject prefab = new GameObject("Buttons");
 		for (int n = 0; n < names.Length; n++) Button(names[n], 100 * n, 0, 90, 90).transform.parent = prefab.transform;
 		Player.Register("Buttons", prefab);
-		Object.Instantiate(prefab);
 		GameObject car = Make("Bus");
 		car.AddComponent<Rigidbody>();
 		car.transform.position = new Vector3(0, 0, 0);
@@ -261,6 +271,7 @@ public class RaceTests : GameTest
 		Player.Wait(5);
 		Assert.InRange(cam.transform.position.z, 19, 21);
 		Assert.Contains(Player.Draws, d => d.StartsWith("GUITexture green_Rev_button"));
+		Assert.False(Logged("Exception"));
 	}
 
 	[Fact]

@@ -63,6 +63,10 @@ public class CalcPosition : MonoBehaviour
 		TimeFont.fontSize = (int)((Screen.width) * (0.05f));
 		TimeFont.normal.textColor = Color.white;
 		
+		// The time and place stay as they were when the player crossed the line.
+		if (FinishScript.CarEnd)
+			return;
+		
 		timer += Time.deltaTime;
 		
 		// Example: timer 125.7 gives mints 2 and secs 5, shown as "2:05".
@@ -85,8 +89,8 @@ public class CalcPosition : MonoBehaviour
 		
 		int[] AILaps = {FinishScript.AI1Laps, FinishScript.AI2Laps, FinishScript.AI3Laps};
 
-		// The player beats an opponent on more laps, else a higher checkpoint index, else the same
-		// index and a shorter distance.
+		// The player beats an opponent on more laps, else on the same lap a higher checkpoint index,
+		// else the same index and a shorter distance.
 		for(int o = 0; o < 3; o++)
 		{
 			if(FinishScript.CarLaps > AILaps[o])
@@ -94,12 +98,12 @@ public class CalcPosition : MonoBehaviour
 				if(position > 1)
 					position--;
 			}
-			else if(CarPos[(int)car].i > AIslots[o])
+			else if(FinishScript.CarLaps == AILaps[o] && CarPos[(int)car].i > AIslots[o])
 			{
 				if(position > 1)
 					position--;
 			}
-			else if(CarPos[(int)car].i == AIslots[o] && CarPos[(int)car].CarDistance < AIDists[o])
+			else if(FinishScript.CarLaps == AILaps[o] && CarPos[(int)car].i == AIslots[o] && CarPos[(int)car].CarDistance < AIDists[o])
 			{
 				if(position > 1)
 					position--;			

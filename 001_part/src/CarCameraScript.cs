@@ -44,7 +44,7 @@ public class CarCameraScript : MonoBehaviour
 	
 	public void Awake ()
 	{
-		CamBtn = (Resources.Load("Buttons", typeof(GameObject)) as GameObject).transform.FindChild("Camera").GetComponent("GUITexture") as GUITexture;	
+		CamBtn = (Instantiate(Resources.Load("Buttons", typeof(GameObject))) as GameObject).transform.FindChild("Camera").GetComponent("GUITexture") as GUITexture;	
 		reversee_check_bool = false;
 		Active_textures = false;
 	}
@@ -68,8 +68,8 @@ public class CarCameraScript : MonoBehaviour
 
 	public void Start()
 	{
-		// The button textures come from the "Buttons(Clone)" object, which must exist within 3 s;
-		// until then Active_textures keeps Update from touching the still-null references.
+		// The button textures come from the "Buttons(Clone)" object that Awake made; until they
+		// are looked up, Active_textures keeps Update from touching the still-null references.
 		Invoke("delay_for",3);
 		// 1 hides the view buttons at start; 0 shows them.
 		camera_hide_int = 1;
