@@ -23,6 +23,7 @@ public class RaceTests : GameTest
 		PlayerPrefs.SetInt("Laps", laps);
 		PlayerPrefs.SetInt("Tracks", 1);
 		for (int n = 0; n < 4; n++) Point(n, 10 * n + 10);
+		Chain(new Vector3(0, 0, 100), new Vector3(0, 0, 200));
 		GameObject line = Make("Finish");
 		line.AddComponent<BoxCollider>();
 		finishLine = line.AddComponent<finish>();
@@ -47,18 +48,39 @@ public class RaceTests : GameTest
 		Player.Frame();
 	}
 
-	static T AI<T>(string name, System.Action<T> setup) where T : Component
+	static AICarScript AICar(string name, string tag)
 	{
-		GameObject g = Make(name, name);
+		GameObject g = Make(name, tag);
 		g.AddComponent<Rigidbody>();
 		AICarScript ai = g.AddComponent<AICarScript>();
 		ai.wheelFL = g.AddComponent<WheelCollider>();
 		ai.wheelFR = g.AddComponent<WheelCollider>();
 		ai.wheelRL = g.AddComponent<WheelCollider>();
 		ai.wheelRR = g.AddComponent<WheelCollider>();
-		T position = g.AddComponent<T>();
+		return ai;
+	}
+
+	static T AI<T>(string name, System.Action<T> setup) where T : Component
+	{
+		T position = AICar(name, name).gameObject.AddComponent<T>();
 		setup(position);
 		return position;
+	}
+
+	/// <summary>Waypoints at the given places, each connected to the next, the first the start.</summary>
+	static WayPoint[] Chain(params Vector3[] places)
+	{
+		GameObject[] points = Objects("WayPoint", places.Length);
+		foreach (GameObject p in points) p.SetActive(false);
+		WayPoint[] chain = points.Select(p => p.AddComponent<WayPoint>()).ToArray();
+		for (int n = 0; n < places.Length; n++)
+		{
+			points[n].transform.position = places[n];
+			if (n > 0) chain[n - 1].next = chain[n];
+		}
+		chain[0].isStart = true;
+		foreach (GameObject p in points) p.SetActive(true);
+		return chain;
 	}
 
 	[Fact]
@@ -171,11 +193,10 @@ public class RaceTests : GameTest
 	[Fact]
 	public void Job12_AIHelpersBrakeReverseAndSwap()
 	{
-		GameObject car = Make("AICar", "AI");
-		car.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
-		AICarScript ai = car.AddComponent<AICarScript>();
-		ai.wheelRL = car.AddComponent<WheelCollider>();
-		ai.wheelRR = car.AddComponent<WheelCollider>();
+		Chain(new Vector3(0, 0, 100), new Vector3(0, 0, 200));
+		AICarScript ai = AICar("AICar", "AI");
+		GameObject car = ai.gameObject;
+		car.rigidbody.velocity = new Vector3(0, 0, 10);
 		AIBrakeSector sector = Make("Sector").AddComponent<AIBrakeSector>();
 		sector.maxBreakTorque = 300;
 		sector.minCarSpeed = 30;
@@ -192,18 +213,27 @@ public class RaceTests : GameTest
 		Player.TriggerExit(sector.gameObject, car);
 		Assert.False(ai.isBreaking);
 
-		TrafficCarAI_2 traffic = car.AddComponent<TrafficCarAI_2>();
-		traffic.carAI = ai;
-		ai.stop = true;
+		// Held still while driving forward, the car stops after 3 s; TrafficCarAI_2 backs it up 3 s later.
+		car.AddComponent<TrafficCarAI_2>().carAI = ai;
+		car.rigidbody.velocity = Vector3.zero;
+		Player.Wait(2.9f);
+		Assert.False(ai.stop);
+		Player.Wait(0.2f);
+		Assert.True(ai.stop);
+		Assert.Equal(0, ai.wheelRL.motorTorque);
 		Player.Wait(2.9f);
 		Assert.False(ai.reversing);
 		Player.Wait(0.2f);
 		Assert.True(ai.reversing);
+		Assert.Equal(-100, ai.wheelRR.motorTorque);
 		Player.Wait(3);
 		Assert.True(ai.stop);
+		Assert.False(ai.reversing);
+		// Free again, the car drives off and moves.
+		car.rigidbody.velocity = new Vector3(0, 0, 5);
 		Player.Wait(5);
 		Assert.False(ai.stop);
-		Assert.False(ai.reversing);
+		Assert.Equal(100, ai.wheelRL.motorTorque);
 
 		BarrierCollider barrier = Make("Gate").AddComponent<BarrierCollider>();
 		barrier.barrier = Make("Barrier");
@@ -308,18 +338,24 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_WaypointsHandOnWithinSixUnits()
+	public void Job16_AICarFollowsWaypointsHandedOnWithinSixUnits()
 	{
-		GameObject a = Make("A"), b = Make("B");
-		a.SetActive(false);
-		b.transform.position = new Vector3(0, 0, 20);
-		WayPoint first = a.AddComponent<WayPoint>(), second = b.AddComponent<WayPoint>();
-		first.next = second;
-		first.isStart = true;
-		a.SetActive(true);
-		Assert.Same(first, WayPoint.start);
+		WayPoint[] chain = Chain(new Vector3(10, 0, 10), new Vector3(0, 0, 40));
+		Assert.Same(chain[0], WayPoint.start);
 		Assert.Equal(1, Player.LogLines.Count(l => l.Contains("not connected")));
-		Assert.Equal(Vector3.zero, first.CalculateTargetPosition(new Vector3(0, 0, 6)));
-		Assert.Equal(new Vector3(0, 0, 20), first.CalculateTargetPosition(new Vector3(0, 0, 5.9f)));
+		AICarScript ai = AICar("AI1", "AI");
+		Player.Frame();
+		Assert.Equal(30 * System.Math.Sqrt(0.5), ai.wheelFL.steerAngle, 3);
+		Assert.Equal(100, ai.wheelRR.motorTorque);
+		ai.transform.position = new Vector3(10, 0, 4);
+		Player.Frame();
+		Assert.Equal(0, ai.wheelFR.steerAngle, 3);
+		ai.transform.position = new Vector3(10, 0, 4.1f);
+		Player.Frame();
+		Assert.True(ai.wheelFR.steerAngle < 0);
+		// The next point is now the car's waypoint, whose aim is straight ahead from here.
+		ai.transform.position = new Vector3(0, 0, 10);
+		Player.Frame();
+		Assert.Equal(0, ai.wheelFL.steerAngle, 3);
 	}
 }
