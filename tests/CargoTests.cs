@@ -32,23 +32,33 @@ public class CargoTests : GameTest
 		Player.Register("Buttons", prefab);
 	}
 
-	[Fact]
-	public void Job17_LevelSetupWarningsAndCompletion()
+	/// <summary>A cargo level as the loader builds it: the truck, the car, the parking zone and the controller.</summary>
+	static void CargoLevel(int level)
 	{
-		PlayerPrefs.SetInt("LevelsPlayed", 4);
-		Player.Loader = level => { };
-		Player.LoadLevel(8);
-		GameObject truck = Truck();
+		if (level == 1) return;
+		Truck();
+		Car("Car", "Car");
+		GameObject zone = Make("Destination");
+		zone.AddComponent<AudioSource>();
+		zone.AddComponent<FinalDestination>();
 		GameController game = Make("Game").AddComponent<GameController>();
 		game.goalTimer = 90;
 		game.autoStart = true;
 		game.reverseParking = true;
+	}
+
+	[Fact]
+	public void Job17_LevelSetupWarningsAndCompletionInOneSession()
+	{
+		PlayerPrefs.SetInt("LevelsPlayed", 4);
+		Player.Loader = CargoLevel;
+		Player.LoadLevel(4);
 		Player.Frame();
 		Assert.Equal(5, PlayerPrefs.GetInt("LevelsPlayed"));
 		Assert.Equal(500, PlayerPrefs.GetInt("DrawDistance"));
+		GameObject truck = GameObject.Find("truck");
 		CanControlScript control = truck.GetComponent<CanControlScript>();
 		Assert.Equal(90, control.GoalTimer);
-		Assert.True(CanControlScript.started);
 		Assert.True(control.allowSeatBelt && control.allowPause);
 		Shown("\"REVERSE PARKING\"");
 		Player.Wait(3);
@@ -59,13 +69,24 @@ public class CargoTests : GameTest
 		control.offRoad = true;
 		Player.Frame();
 		Shown("\"STAY ON THE ROAD\"");
-		FinalDestination.reached = true;
-		Player.Frame();
-		Assert.Equal(3, PlayerPrefs.GetInt("level_cleared"));
+		// Parked: GameController completes the level once it is reached; FinalDestination's own
+		// clear 1.5 s later changes nothing, and 3 s on the game goes back to the menu.
+		Player.Trigger(GameObject.Find("Destination"), truck);
+		Player.Wait(2.02f);
+		Assert.Equal(1, PlayerPrefs.GetInt("level_cleared"));
 		Assert.Equal(1, PlayerPrefs.GetInt("LevelClear"));
 		PlayerPrefs.SetInt("LevelClear", 0);
-		Player.Frame();
+		Player.Wait(2.5f);
 		Assert.Equal(0, PlayerPrefs.GetInt("LevelClear"));
+		Assert.Equal(4, Application.loadedLevel);
+		Player.Wait(0.5f);
+		Assert.Equal(1, Application.loadedLevel);
+		// The next level of the session starts afresh.
+		Player.LoadLevel(6);
+		Player.Frame();
+		control = GameObject.Find("truck").GetComponent<CanControlScript>();
+		Assert.True(control.allowSeatBelt && control.allowPause);
+		Assert.Equal(6, PlayerPrefs.GetInt("LevelsPlayed"));
 	}
 
 	[Fact]
@@ -92,6 +113,8 @@ public class CargoTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("level_cleared"));
 		Assert.Equal("TRUE", PlayerPrefs.GetString("UnlockedLevel3"));
 		Assert.Equal(1, PlayerPrefs.GetInt("LevelClear"));
+		Player.Wait(3);
+		Assert.Equal(1, Application.loadedLevel);
 		Player.LoadLevel(22);
 		Car("Car", "Car").GetComponent<CanControlScript1>().level_complete();
 		Assert.Equal(10, PlayerPrefs.GetInt("level_cleared"));
@@ -134,7 +157,7 @@ public class CargoTests : GameTest
 	}
 
 	[Fact]
-	public void FinalDestinationCountsTwoSecondsAndFreezesTheCar()
+	public void FinalDestinationCountsTwoSecondsFreezesTheCarAndCompletesOnce()
 	{
 		Player.Loader = level => { };
 		Player.LoadLevel(6);
@@ -149,10 +172,15 @@ public class CargoTests : GameTest
 		Shown("Label \"1\"");
 		Player.Wait(1.5f);
 		Assert.Equal(2, PlayerPrefs.GetInt("level_cleared"));
+		Assert.Equal(1, PlayerPrefs.GetInt("LevelClear"));
+		PlayerPrefs.SetInt("LevelClear", 0);
 		Shown("Label \"0\"");
 		Player.Wait(0.5f);
 		Assert.True(FinalDestination.reached);
 		Assert.False(Drawn("Label"));
+		// The countdown's own clear, 1.5 s after it ends, completes nothing again.
+		Player.Wait(1.6f);
+		Assert.Equal(0, PlayerPrefs.GetInt("LevelClear"));
 	}
 
 	[Fact]

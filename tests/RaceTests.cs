@@ -269,15 +269,15 @@ public class RaceTests : GameTest
 		GameObject prefab = new GameObject("Buttons");
 		for (int n = 0; n < names.Length; n++) Button(names[n], 100 * n, 0, 90, 90).transform.parent = prefab.transform;
 		Player.Register("Buttons", prefab);
-		GameObject car = Make("Bus");
+		GameObject car = Make("truck", "Player");
 		car.AddComponent<Rigidbody>();
-		car.transform.position = new Vector3(0, 0, 0);
+		car.AddComponent<CanControlScript>();
+		Make("Game").AddComponent<GameController>().autoStart = true;
 		GameObject cam = Make("Main Camera");
 		CarCameraScript view = cam.AddComponent<CarCameraScript>();
 		view.BusView = car.transform;
 		view.car = car.transform;
 		view.firstCamDistance = 10;
-		CanControlScript.started = true;
 		Player.Wait(3.1f);
 		Assert.DoesNotContain(Player.Draws, d => d.StartsWith("GUITexture Emp_Top_button"));
 		Player.Click(45, 675);

@@ -15,9 +15,6 @@ public abstract class GameTest : IDisposable
 		Player.Loader = null;
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-prefs.txt"));
 		Player.Reset();
-		CanControlScript.started = false;
-		CanControlScript1.started = false;
-		FinalDestination.reached = false;
 		Menu1.isQuit = false;
 	}
 

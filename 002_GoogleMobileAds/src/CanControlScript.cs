@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -14,6 +15,13 @@ public class CanControlScript : MonoBehaviour {
 	public bool trafficLightCrossed;
 	public bool offRoad;
 	public float GoalTimer;
+	// The controller that completed the level. It goes with its scene, so each load completes once.
+	static MonoBehaviour completedBy;
+
+	// A new level's truck starts it afresh.
+	void Awake () {
+		started = false;
+	}
 
 	void Update () {
 		// Faster than 0.5 counts as moving; backing up is judged along the truck's own forward
@@ -35,14 +43,20 @@ public class CanControlScript : MonoBehaviour {
 	}
 
 	public void level_complete () {
-		clear_level();
+		clear_level(this);
 	}
 
 	/// <summary>
 	/// Level N is scene 2N+2. Clearing it opens level N+1 in the cargo menu, unlocks the
 	/// achievement that LeaderboardAchievement reports and asks AdCallerScript for the level clear ad.
+	/// Later calls in the same load change nothing; 3 s on, once the park sound has played, the
+	/// game goes back to the cargo menu.
 	/// </summary>
-	public static void clear_level () {
+	public static void clear_level (MonoBehaviour controller) {
+		if (completedBy) {
+			return;
+		}
+		completedBy = controller;
 		int level = (Application.loadedLevel - 2) / 2;
 		if (PlayerPrefs.GetInt("level_cleared") < level) {
 			PlayerPrefs.SetInt("level_cleared", level);
@@ -55,5 +69,11 @@ public class CanControlScript : MonoBehaviour {
 		}
 		PlayerPrefs.SetInt("LevelClear", 1);
 		PlayerPrefs.Save();
+		controller.StartCoroutine(back_to_menu());
+	}
+
+	static IEnumerator back_to_menu () {
+		yield return new WaitForSeconds(3);
+		Application.LoadLevel(1);
 	}
 }

@@ -11,8 +11,13 @@ public class CanControlScript1 : MonoBehaviour {
 	public bool allowSeatBelt;
 	public float GoalTimer;
 
+	// A new level's car starts it afresh.
+	void Awake () {
+		started = false;
+	}
+
 	public void level_complete () {
-		CanControlScript.clear_level();
+		CanControlScript.clear_level(this);
 	}
 
 	// The car is on the trailer: the truck's buttons take over, as park_Car sets them.

@@ -36,7 +36,7 @@ namespace UnityHost
 		public static void Reset()
 		{
 			if (Resetting != null) Resetting();
-			foreach (GameObject g in Scene.objects.ToArray()) g.destroyed = true;
+			foreach (GameObject g in Scene.objects.ToArray()) g.DestroyNow();
 			Scene.objects.Clear();
 			Time.clock = 0;
 			Time.timeScale = 1;
