@@ -184,12 +184,19 @@ public class CargoTests : GameTest
 	}
 
 	[Fact]
-	public void Job20_HitchingTheTrailerAfterThreeSeconds()
+	public void Job20_HitchingAndDroppingTheTrailerAfterThreeSeconds()
 	{
 		ButtonsPrefab();
+		GameObject truck = Truck();
+		GameObject game = Make("Game");
+		game.AddComponent<GameController>();
+		game.AddComponent<Level1Script>();
+		GameObject hitcher = Make("Hitcher", "traila");
 		GameObject trailer = Make("1st Trailer");
 		check_follow follow = trailer.AddComponent<check_follow>();
 		follow.enabled = false;
+		follow.car = follow.BusView = truck.transform;
+		follow.firstCamDistance = 3;
 		GameObject hitch = Make("Hitch");
 		gettraila get = hitch.AddComponent<gettraila>();
 		get.scrpt = follow;
@@ -197,17 +204,22 @@ public class CargoTests : GameTest
 		get.Truck_Collider = Make("TruckCollider");
 		get.Truck_Collider.SetActive(false);
 		get.Traila_collider = Make("TrailaCollider");
-		GameObject truck = Make("truck", "traila");
+		GameObject zone = Make("DropZone");
+		drop_trailaa drop = zone.AddComponent<drop_trailaa>();
+		drop.scrpt = follow;
+		drop.trailer = trailer;
+		drop.Truck_Collider = get.Truck_Collider;
+		drop.Traila_collider = get.Traila_collider;
 		Player.Frame();
-		Player.Trigger(hitch, truck);
+		Player.Trigger(hitch, hitcher);
 		Assert.Equal(1, PlayerPrefs.GetInt("park"));
 		Player.Wait(1.1f);
 		Shown("Label \"1\"");
-		Player.TriggerExit(hitch, truck);
+		Player.TriggerExit(hitch, hitcher);
 		Assert.Equal(0, PlayerPrefs.GetInt("park"));
 		Player.Wait(3);
 		Assert.Null(trailer.rigidbody);
-		Player.Trigger(hitch, truck);
+		Player.Trigger(hitch, hitcher);
 		Player.Wait(3.02f);
 		Assert.True(follow.enabled);
 		Assert.Equal(1000, trailer.rigidbody.mass);
@@ -216,6 +228,31 @@ public class CargoTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("Counter_arrow"));
 		Assert.True(get.Truck_Collider.activeSelf);
 		Assert.False(get.Traila_collider.activeSelf);
+
+		// Dropping takes 3 s in the drop zone in one go; leaving after 1.5 s drops nothing.
+		Player.Trigger(zone, truck);
+		Player.Wait(1.5f);
+		Player.TriggerExit(zone, truck);
+		Player.Wait(3);
+		Assert.True(follow.enabled);
+		Player.Trigger(zone, truck);
+		for (int left = 2; left >= 0; left--)
+		{
+			Player.Wait(left == 2 ? 0.5f : 1);
+			Shown("Label \"" + left + "\"");
+		}
+		Player.Wait(1);
+		Assert.False(follow.enabled);
+		Assert.Equal(2, PlayerPrefs.GetInt("Counter_arrow"));
+		Assert.Equal(1, PlayerPrefs.GetInt("traila_drop"));
+		Assert.Equal(0, PlayerPrefs.GetInt("park"));
+		Assert.False(get.Truck_Collider.activeSelf);
+		Assert.True(get.Traila_collider.activeSelf);
+		Shown("\"Excellent, Now Get Other Trailer \"");
+		Vector3 dropped = trailer.transform.position;
+		truck.transform.position += new Vector3(0, 0, 20);
+		Player.Wait(1);
+		Assert.Equal(dropped, trailer.transform.position);
 	}
 
 	[Fact]
@@ -228,7 +265,7 @@ public class CargoTests : GameTest
 		GameObject trailer = Make("1st Trailer");
 		check_follow follow = trailer.AddComponent<check_follow>();
 		follow.enabled = false;
-		follow.BusView = truck.transform;
+		follow.car = follow.BusView = truck.transform;
 		follow.firstCamDistance = 3;
 		Make("Enabler").AddComponent<enabling>();
 		GameObject wheel = Make("Wheel");

@@ -29,8 +29,35 @@ using UnityEngine;
 			
 		}
 		
-		
-		
+		void Update (){
+			if (startTimer){
+				timer += Time.deltaTime;
+				// The truck must stay inside the zone for 3 s in one go, because exit resets
+				// timer. The drop runs at most once per component.
+				if (timer >= 3 && !once){
+					// The trailer stays where it stands: it no longer follows the truck, and the
+					// trailer's collider replaces the truck's.
+					scrpt.enabled = false;
+					startTimer = false;
+					once = true;
+					PlayerPrefs.SetInt ("park", 0);
+					PlayerPrefs.SetInt ("traila_drop", 1);
+					Truck_Collider.SetActive(false);
+					Traila_collider.SetActive(true);
+					// The first trailer's drop leads on to the second trailer, the second's to the end.
+					if (PlayerPrefs.GetInt ("Counter_arrow") == 1){
+						PlayerPrefs.SetInt ("Counter_arrow",2);
+						PlayerPrefs.SetInt ("Drop_traila",1);
+					}
+					else if (PlayerPrefs.GetInt ("Counter_arrow") == 3){
+						PlayerPrefs.SetInt ("Counter_arrow",4);
+						PlayerPrefs.SetInt ("Drop_traila",2);
+					}
+				}
+			}
+			// Whole seconds left of three, e.g. timer 1.2 gives floor(1.8) = 1.
+			time = Mathf.FloorToInt (3-timer);
+		}
 		
 		void OnTriggerEnter (Collider other){
 			
