@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts from an empty scene, cleared prefs and the game's statics reset.</summary>
+/// <summary>Each test starts from an empty scene and cleared prefs, as a new run of the player.</summary>
 public abstract class GameTest : IDisposable
 {
 	protected GameTest()
@@ -15,7 +15,6 @@ public abstract class GameTest : IDisposable
 		Player.Loader = null;
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-prefs.txt"));
 		Player.Reset();
-		Menu1.isQuit = false;
 	}
 
 	public void Dispose() { Player.Reset(); }
