@@ -135,7 +135,7 @@ namespace UnityEngine
 
 		public static Vector3 mousePosition { get; internal set; }
 		public static Vector3 acceleration { get; internal set; }
-		public static bool anyKeyDown { get { return pressed.Count > 0 || mouseDown || touchList.Exists(t => t.phase == TouchPhase.Began); } }
+		public static bool anyKeyDown { get { return pressed.Count > 0 || touchList.Exists(t => t.phase == TouchPhase.Began); } }
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return pressed.Contains(key); }
 		public static bool GetMouseButton(int button) { return button == 0 && mouseDown; }
