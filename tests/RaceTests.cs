@@ -176,14 +176,47 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
+	public void CheckpointsCountAgainOnEveryLap()
+	{
+		Race(1);
+		GameObject ai1 = GameObject.Find("AI1");
+		for (int lap = 1; lap <= 3; lap++)
+		{
+			for (int n = 0; n < 4; n++)
+			{
+				Player.Trigger(player.gameObject, GameObject.Find("Point" + n));
+				Player.Trigger(ai1, GameObject.Find("Point" + n));
+				Player.Trigger(ai1, GameObject.Find("Point" + n));
+			}
+			Player.Frame();
+			// Past the last point the finish line is the next one to reach.
+			Assert.Equal(4, player.i);
+			Assert.Same(finishLine.gameObject, player.ChkPoint);
+			Assert.Same(finishLine.gameObject, calc.AI1Pos.ChkPoint);
+			Player.Trigger(finishLine.gameObject, player.gameObject);
+			Player.Trigger(finishLine.gameObject, ai1);
+			Player.Frame();
+			Assert.Equal(0, player.i);
+			Assert.Equal(0, calc.AI1Pos.i);
+			Assert.Equal("Point0", player.ChkPoint.name);
+		}
+		Assert.False(Logged("Exception"));
+	}
+
+	[Fact]
 	public void FinishBrakesAnAIPastItsLaps()
 	{
 		Race(1);
 		GameObject ai1 = GameObject.Find("AI1");
 		Player.Trigger(finishLine.gameObject, ai1);
 		Player.Trigger(finishLine.gameObject, ai1);
+		// Each car's own crossings end its race: the player's entries leave AI1 running, and
+		// AI1's entry does not end the player's race.
+		Player.Trigger(finishLine.gameObject, player.gameObject);
+		Player.Trigger(finishLine.gameObject, player.gameObject);
 		Assert.True(finishLine.AI1.enabled);
 		Player.Trigger(finishLine.gameObject, ai1);
+		Assert.False(finishLine.CarEnd);
 		Assert.False(finishLine.AI1.enabled);
 		Assert.Equal(50, finishLine.AI1.wheelRR.brakeTorque);
 		Assert.Equal(45, finishLine.AI1.wheelFL.steerAngle);

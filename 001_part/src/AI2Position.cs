@@ -41,7 +41,13 @@ public class AI2Position : MonoBehaviour
 			// i is halved, so i = 4 names Point2.
 			NextPoint = RuntimeServices.op_Addition("Point", i / 2);
 			ChkPoint = GameObject.Find((string)RuntimeServices.Coerce(NextPoint, typeof(string)));
+			// Past the lap's last point the finish line is next.
+			if (!ChkPoint)
+				ChkPoint = FinishScript.gameObject;
 		}
+		// Crossing the finish line lets the lap reset in Update run again.
+		if (box.gameObject == FinishScript.gameObject)
+			AILapEnd = false;
 	}
 
 	public virtual void Main()

@@ -40,7 +40,13 @@ public class AI3Position : MonoBehaviour
 			NextPoint = RuntimeServices.op_Addition("Point", i / 2);
 			// Find sees only active objects, so the named point must be in an active set.
 			ChkPoint = GameObject.Find((string)RuntimeServices.Coerce(NextPoint, typeof(string)));
+			// Past the lap's last point the finish line is next.
+			if (!ChkPoint)
+				ChkPoint = FinishScript.gameObject;
 		}
+		// Crossing the finish line lets the lap reset in Update run again.
+		if (box.gameObject == FinishScript.gameObject)
+			AILapEnd = false;
 	}
 
 	public virtual void Main()

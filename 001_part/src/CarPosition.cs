@@ -31,7 +31,8 @@ public class CarPosition : MonoBehaviour
 	{
 		CarDistance = Vector3.Distance(gameObject.transform.position, ChkPoint.transform.position);
 
-		// LapEnd makes this reset run only once: flags cleared and tracking restarted at Point0.
+		// LapEnd makes this reset run once a lap: flags cleared and tracking restarted at Point0.
+		// Crossing the finish line clears LapEnd for the next lap.
 		if(finishScript.CarLaps > 1 && LapEnd == false)
 		{
 			uncheckAllFlags();
@@ -51,7 +52,12 @@ public class CarPosition : MonoBehaviour
 			i++;
 			NextPoint = "Point" + i;
 			ChkPoint = GameObject.Find(NextPoint);
+			// Past the lap's last point the finish line is next.
+			if (!ChkPoint)
+				ChkPoint = finishScript.gameObject;
 		}
+		if (box.gameObject == finishScript.gameObject)
+			LapEnd = false;
 	}
 	
 	public virtual void  uncheckAllFlags()

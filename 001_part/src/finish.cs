@@ -187,9 +187,9 @@ public class finish : MonoBehaviour {
 	}
 
 	public void OnTriggerEnter (Collider box) {
-		// These checks use counts from before this crossing and run for any collider entering. A
-		// car past its laps is stopped again on every entry.
-		if (AI1Laps > 2) {
+		// These checks use counts from before this crossing, each for its own car's entry, so a
+		// car past its laps is stopped when it crosses again.
+		if (AI1Laps > 2 && box.gameObject.tag == "AI1") {
 			Debug.Log ("AI1 Stopped");
 			((AICarScript) GameObject.Find("AI1").GetComponent(typeof(AICarScript))).wheelFL.steerAngle = 45;
 			((AICarScript) GameObject.Find("AI1").GetComponent(typeof(AICarScript))).wheelFR.steerAngle = 45;
@@ -199,7 +199,7 @@ public class finish : MonoBehaviour {
 			((AICarScript) GameObject.Find("AI1").GetComponent(typeof(AICarScript))).wheelRR.brakeTorque = 50;
 			AI1.enabled = false;
 		}
-		if (AI2Laps > 2) {
+		if (AI2Laps > 2 && box.gameObject.tag == "AI2") {
 			((AICarScript) GameObject.Find("AI2").GetComponent(typeof(AICarScript))).wheelFL.steerAngle = -45;
 			((AICarScript) GameObject.Find("AI2").GetComponent(typeof(AICarScript))).wheelFR.steerAngle = -45;
 			((AICarScript) GameObject.Find("AI2").GetComponent(typeof(AICarScript))).wheelFL.brakeTorque = 50;
@@ -208,7 +208,7 @@ public class finish : MonoBehaviour {
 			((AICarScript) GameObject.Find("AI2").GetComponent(typeof(AICarScript))).wheelRR.brakeTorque = 50;
 			AI2.enabled = false;
 		}
-		if (AI3Laps > 2) {
+		if (AI3Laps > 2 && box.gameObject.tag == "AI3") {
 			((AICarScript) GameObject.Find("AI3").GetComponent(typeof(AICarScript))).wheelFL.brakeTorque = 100;
 			((AICarScript) GameObject.Find("AI3").GetComponent(typeof(AICarScript))).wheelFR.brakeTorque = 100;
 			((AICarScript) GameObject.Find("AI3").GetComponent(typeof(AICarScript))).wheelRL.brakeTorque = 100;
@@ -216,7 +216,7 @@ public class finish : MonoBehaviour {
 			AI3.enabled = false;
 		}
 		// CarEnd is only set here and is cleared just before a scene load.
-		if (CarLaps > 2) {
+		if (CarLaps > 2 && box.gameObject.tag == "Player") {
 			CarEnd = true;
 		}
 		
