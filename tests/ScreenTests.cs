@@ -109,9 +109,14 @@ public class MenuTests : GameTest
 		Assert.True(AudioListener.pause);
 		ClickOn("[5]");
 		Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
+		// With music back on and sound off, the buttons click silently.
+		ClickOn("[4]");
+		int clicks = Player.LogLines.Count(l => l.StartsWith("PlayOneShot"));
 		Player.Key(KeyCode.Escape);
 		Assert.False(menu.isQuit);
 		ClickOn("[33]");
+		Assert.Equal(clicks, Player.LogLines.Count(l => l.StartsWith("PlayOneShot")));
+		Assert.False(AudioListener.pause);
 		Player.Key(KeyCode.Escape);
 		Assert.True(menu.isQuit);
 		ClickOn("[17]");
@@ -155,6 +160,16 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void PoliceGridLevelsLoadTheirOwnScenes()
+	{
+		PlayerPrefs.SetInt("Dollars", 2000);
+		PoliceMenu();
+		ClickOn("[21]");
+		ClickOn("[26]");
+		Assert.Equal(6, Application.loadedLevel);
+	}
+
+	[Fact]
 	public void Job05_SpeedometerSweepsAndStarts()
 	{
 		GameObject g = Make("Splash");
@@ -164,7 +179,10 @@ public class MenuTests : GameTest
 		menu.OBar = new Texture2D { name = "obar" };
 		menu.RBar = new Texture2D { name = "rbar" };
 		menu.texYes = new Texture2D { name = "yes" };
+		PlayerPrefs.SetString("MusicOn", "False");
 		Player.Frame();
+		Assert.Equal("False", PlayerPrefs.GetString("MusicOn"));
+		Assert.True(AudioListener.pause);
 		Assert.Equal(0.25f, menu.RotAngle);
 		Assert.Equal(0.5f, g.audio.pitch);
 		Player.Wait(15.98f);

@@ -182,7 +182,7 @@ public class Menu : MonoBehaviour
 			if(GUI.Button(new Rect(SW*0.375f,SH*0.32f, SW*0.25f, SH*0.12f),string.Empty,mySkin.customStyles[16]))
 			{
 				
-				if(PlayerPrefs.GetString("MusicOn")=="True")
+				if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 				
 				Application.Quit();
@@ -191,7 +191,7 @@ public class Menu : MonoBehaviour
 			if(GUI.Button(new Rect(SW*0.375f,SH*0.6f, SW*0.25f, SH*0.12f),string.Empty,mySkin.customStyles[17]))
 			{
 				
-				if(PlayerPrefs.GetString("MusicOn")=="True")
+				if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 				
 				isQuit = false;
@@ -248,7 +248,7 @@ public class Menu : MonoBehaviour
 			if(GUI.Button(new Rect(SW*0.375f,SH*0.65f, SW*0.25f, SH*0.12f),string.Empty,mySkin.customStyles[33]))
 			{
 				
-				if(PlayerPrefs.GetString("MusicOn")=="True")
+				if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 				
 				isSetting = false;
@@ -276,7 +276,7 @@ public class Menu : MonoBehaviour
 				
 				if(GUI.Button(new Rect(SW*0.333f, SH*0.87f, SW*0.33f, SH*0.16f),string.Empty,mySkin.customStyles[1]))
 				{	
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					isSetting = true;
@@ -295,7 +295,7 @@ public class Menu : MonoBehaviour
 				
 				if(GUI.Button(new Rect(SW*0.67f,SH*0.87f, SW*0.33f, SH*0.16f),string.Empty,mySkin.customStyles[2]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					Application.OpenURL("https://play.google.com/store/apps/dev?id=YOUR_DEVELOPER_ID&hl=en");
@@ -303,7 +303,7 @@ public class Menu : MonoBehaviour
 				
 				if(GUI.Button(new Rect(SW*0.7f,SH*0.18f, SW*0.13f, SH*0.15f),string.Empty,mySkin.customStyles[21]))
 				{	
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					LevelsBool = true;
@@ -312,7 +312,7 @@ public class Menu : MonoBehaviour
 				
 				if(GUI.Button(new Rect(SW*0,SH*0.87f, SW*0.33f, SH*0.16f),string.Empty,mySkin.customStyles[0]))
 				{	
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,1);
 					
 					// The 0.5 s delay lets the click sound start before the scene is replaced.
@@ -331,7 +331,7 @@ public class Menu : MonoBehaviour
 			
 			if(GUI.Button(new Rect(SW*0.12f, SH*0.4f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[22]))
 			{
-				if(PlayerPrefs.GetString("MusicOn")=="True")
+				if(PlayerPrefs.GetString("SoundOn")=="True")
 				gameObject.audio.PlayOneShot(Button_Clicked,2);
 				
 				
@@ -384,7 +384,7 @@ public class Menu : MonoBehaviour
 			{
 				if(GUI.Button(new Rect(SW*0.32f, SH*0.4f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[23]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					StartCoroutine(Load());
@@ -395,7 +395,7 @@ public class Menu : MonoBehaviour
 			{
 				if(GUI.Button(new Rect(SW*0.32f, SH*0.4f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool = true;
@@ -411,7 +411,7 @@ public class Menu : MonoBehaviour
 			{
 				if(GUI.Button(new Rect(SW*0.52f, SH*0.4f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[24]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					StartCoroutine(Load());
@@ -422,7 +422,7 @@ public class Menu : MonoBehaviour
 			{
 				if(GUI.Button(new Rect(SW*0.52f, SH*0.4f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool1 = true;
@@ -433,7 +433,7 @@ public class Menu : MonoBehaviour
 			{
 				if(GUI.Button(new Rect(SW*0.72f, SH*0.4f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[25]))
 				{	
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					StartCoroutine(Load());
@@ -444,7 +444,7 @@ public class Menu : MonoBehaviour
 			{
 				if(GUI.Button(new Rect(SW*0.72f, SH*0.4f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool2 = true;
@@ -455,18 +455,18 @@ public class Menu : MonoBehaviour
 			{
 				if(GUI.Button(new Rect(SW*0.12f, SH*0.6f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[26]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					StartCoroutine(Load());
-					Application.LoadLevel(5);
+					Application.LoadLevel(6);
 				}
 			}	
 			else
 			{
 				if(GUI.Button(new Rect(SW*0.12f, SH*0.6f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool3 = true;
@@ -477,18 +477,18 @@ public class Menu : MonoBehaviour
 			{
 				if(GUI.Button(new Rect(SW*0.32f, SH*0.6f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[27]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					StartCoroutine(Load());
-					Application.LoadLevel(6);
+					Application.LoadLevel(7);
 				}
 			}	
 			else
 			{
 				if(GUI.Button(new Rect(SW*0.32f, SH*0.6f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool4 = true;
@@ -499,18 +499,18 @@ public class Menu : MonoBehaviour
 			{
 				if(GUI.Button(new Rect(SW*0.52f, SH*0.6f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[28]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					StartCoroutine(Load());
-					Application.LoadLevel(7);
+					Application.LoadLevel(8);
 				}
 			}	
 			else
 			{
 				if(GUI.Button(new Rect(SW*0.52f, SH*0.6f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool5 = true;
@@ -521,18 +521,18 @@ public class Menu : MonoBehaviour
 			{
 				if(GUI.Button(new Rect(SW*0.72f, SH*0.6f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[29]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					StartCoroutine(Load());
-					Application.LoadLevel(8);
+					Application.LoadLevel(9);
 				}
 			}	
 			else
 			{
 				if(GUI.Button(new Rect(SW*0.72f, SH*0.6f,SW*0.15f,SH*0.1f),string.Empty,mySkin.customStyles[30]))
 				{
-					if(PlayerPrefs.GetString("MusicOn")=="True")
+					if(PlayerPrefs.GetString("SoundOn")=="True")
 					gameObject.audio.PlayOneShot(Button_Clicked,2);
 					
 					LockedBool6 = true;
@@ -542,7 +542,7 @@ public class Menu : MonoBehaviour
 			
 			if(GUI.Button(new Rect(SW*0.77f,SH*0.8f,SW*0.14f,SH*0.05f),string.Empty,mySkin.customStyles[33]))
 			{	
-				if(PlayerPrefs.GetString("MusicOn")=="True")
+				if(PlayerPrefs.GetString("SoundOn")=="True")
 				gameObject.audio.PlayOneShot(Button_Clicked,2);
 				
 				LevelsBool = false;

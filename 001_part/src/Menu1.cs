@@ -83,6 +83,7 @@ public class Menu1 : MonoBehaviour
 		FontSize.normal.textColor = Color.green;
 		FontSize.font = FontType;
 	
+		   if(!PlayerPrefs.HasKey("MusicOn"))
 		   PlayerPrefs.SetInt("MusicOn",1);
 		       	Time.timeScale=1;
 			// Any stored value other than "False", including a missing key, is rewritten as

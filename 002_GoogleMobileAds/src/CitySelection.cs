@@ -31,14 +31,14 @@ public class CitySelection : MonoBehaviour {
 
 
 		if (GUI.Button (new Rect (SW * 0.08f, SH * 0.4f, SW * 0.35f, SH * 0.35f), "", CitySelect.customStyles[48])) {			
-			if (PlayerPrefs.GetString ("MusicOn") == "True") {
+			if (PlayerPrefs.GetString ("SoundOn") == "True") {
 				audio.PlayOneShot(ButtonSound, 2f);
 			}
 			ContinueBool = true;
 		}
 		
 		if (GUI.Button (new Rect (SW * 0.55f, SH * 0.4f, SW * 0.35f, SH * 0.35f), "", CitySelect.customStyles[49])) {			
-			if (PlayerPrefs.GetString ("MusicOn") == "True") {
+			if (PlayerPrefs.GetString ("SoundOn") == "True") {
 				audio.PlayOneShot(ButtonSound, 2f);
 			}
 			if(PlayerPrefs.GetInt("Dollars") >= 10000 || PlayerPrefs.GetString("SecondLevelUnlocked") == "True"){
@@ -49,7 +49,7 @@ public class CitySelection : MonoBehaviour {
 
 		if (ContinueBool) {
 			if (GUI.Button (new Rect (SW * 0.7f, SH * 0.77f, SW * 0.2f, SH * 0.11f), "", CitySelect.customStyles[42])){
-				if (PlayerPrefs.GetString ("MusicOn") == "True") {
+				if (PlayerPrefs.GetString ("SoundOn") == "True") {
 					audio.PlayOneShot(ButtonSound, 2f);
 				}
 				Invoke ("EnableCarSelection", 0.5f);
@@ -61,7 +61,7 @@ public class CitySelection : MonoBehaviour {
 		
 		if (ContinueBool1) {
 			if (GUI.Button (new Rect (SW * 0.7f, SH * 0.77f, SW * 0.2f, SH * 0.11f), "", CitySelect.customStyles[42])){
-				if (PlayerPrefs.GetString ("MusicOn") == "True") {
+				if (PlayerPrefs.GetString ("SoundOn") == "True") {
 					audio.PlayOneShot(ButtonSound, 2f);
 				}
 				Invoke ("EnableCarSelection", 0.5f);
@@ -72,7 +72,7 @@ public class CitySelection : MonoBehaviour {
 
 		
 		if (GUI.Button (new Rect (SW * 0.08f, SH * 0.77f, SW * 0.2f, SH * 0.11f), "", CitySelect.customStyles[33])){
-			if (PlayerPrefs.GetString ("MusicOn") == "True") {
+			if (PlayerPrefs.GetString ("SoundOn") == "True") {
 				audio.PlayOneShot(ButtonSound, 2f);
 			}
 			ContinueBool = false;
