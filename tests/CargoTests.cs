@@ -253,6 +253,12 @@ public class CargoTests : GameTest
 		truck.transform.position += new Vector3(0, 0, 20);
 		Player.Wait(1);
 		Assert.Equal(dropped, trailer.transform.position);
+
+		// The second trailer's hitch zone signals the park on entry too.
+		getnEW_traila next = Make("Hitch2").AddComponent<getnEW_traila>();
+		Player.Frame();
+		Player.Trigger(next.gameObject, Make("Truck2", "truck1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("park"));
 	}
 
 	[Fact]
@@ -275,7 +281,10 @@ public class CargoTests : GameTest
 		Player.Wait(0.3f);
 		Assert.True(follow.enabled);
 		Assert.Equal(0, PlayerPrefs.GetInt("followw"));
+		// Up a slope the trailer rises with the truck.
+		truck.transform.position = new Vector3(0, 5, 0);
 		Player.Wait(10);
+		Assert.InRange(trailer.transform.position.y, 6.9f, 7.1f);
 		Assert.InRange(trailer.transform.position.x, -6.2f, -5.8f);
 		Assert.InRange(trailer.transform.position.z, -0.2f, 0.2f);
 		Assert.Equal(1, PlayerPrefs.GetInt("speed_check_bool"));

@@ -39,7 +39,7 @@ using UnityEngine;
 		}
 		void LateUpdate(){
 			var wantedAngle = rotationVector.y;
-			var wantedHeight = this.transform.position.y;
+			var wantedHeight = car.position.y + height;
 			
 			var currentAngle = this.transform.eulerAngles.y;
 			var currentHeight = this.transform.position.y;

@@ -66,7 +66,8 @@ using UnityEngine;
 			if (other.gameObject.tag == "Player"){
 				print ("enter");
 				PlayerPrefs.SetInt ("park", 1);
-				startTimer = true;
+				// Once dropped, the countdown does not start again.
+				startTimer = !once;
 			}
 		}
 		

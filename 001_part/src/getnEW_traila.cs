@@ -62,9 +62,10 @@ using UnityEngine;
 			if (other.gameObject.tag == "truck1"){
 				PlayerPrefs.SetInt ("enter_area",1);
 				print ("enter");
-				if (PlayerPrefs.GetInt ("park") != 0)
+				if (PlayerPrefs.GetInt ("park") == 0)
 					PlayerPrefs.SetInt ("park", 1);
-				startTimer = true;
+				// Once hitched, the countdown does not start again.
+				startTimer = !once;
 			}
 		}
 		
