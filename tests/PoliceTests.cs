@@ -55,6 +55,40 @@ public class PoliceTests : GameTest
 		Assert.False(GameObject.FindWithTag("Navigator"));
 	}
 
+	[Theory]
+	[InlineData(typeof(CriminalPick2))]
+	[InlineData(typeof(CriminalPick4))]
+	public void EachCriminalShowsInTurnAndReactsWhenHit(System.Type mission)
+	{
+		GameObject[] criminals = new[] { "Criminal", "Criminal1", "Criminal2", "Criminal3" }.Select(tag => Make(tag, tag)).ToArray();
+		foreach (GameObject c in criminals) { c.AddComponent<Animation>(); c.AddComponent<BoxCollider>(); }
+		GameObject[] points = new[] { "Majic", "Majic1", "Majic2", "Majic3" }.Select(tag => Make(tag, tag)).ToArray();
+		foreach (string tag in new[] { "SetAudiance", "SetAudiance1", "SetAudiance2", "Navigator", "Max" }) Make(tag, tag);
+		GameObject police1 = Make("Police1", "PoliceCar1");
+		police1.AddComponent<PoliceCarAI2>();
+		Make("Police2", "PoliceCar2").AddComponent<PoliceCarAI1>();
+		Make("Police3", "PoliceCar3").AddComponent<PoliceCarAI>();
+		Make("Camera", "MainCamera").AddComponent<Camera>();
+		GameObject player = Make("PlayerCar", "Player");
+		player.AddComponent(mission);
+		Player.Frame();
+		Player.Collide(player, points[0]);
+		Player.Wait(1);
+		Player.Collide(player, points[1]);
+		Player.Wait(1);
+		// The criminal hit is the one that falls and loses its collider.
+		Player.Collide(player, criminals[2]);
+		Assert.True(Logged("Animation.Play death on Criminal2"));
+		Player.Wait(1.6f);
+		Assert.False(criminals[2].collider.enabled);
+		Assert.True(criminals[0].collider.enabled);
+		Player.Collide(player, points[2]);
+		Assert.True(criminals[3].activeSelf);
+		Assert.True(police1.activeSelf);
+		Player.Collide(player, police1);
+		Assert.Equal("True", PlayerPrefs.GetString("Arrested"));
+	}
+
 	[Fact]
 	public void Job26_FinesForCrashesAndCoinsAfterEachDrop()
 	{
@@ -73,7 +107,9 @@ public class PoliceTests : GameTest
 		string first = Player.Draws.First(d => d.Contains("\"-5$\""));
 		Player.Wait(0.5f);
 		Assert.NotEqual(first, Player.Draws.First(d => d.Contains("\"-5$\"")));
-		Assert.True(PlayerPrefs.GetFloat("CarHealth") < 1000);
+		// Each crash costs the same, however often the frame is drawn.
+		Assert.Equal(999, PlayerPrefs.GetFloat("CarHealth"));
+		Assert.Equal(1, PlayerPrefs.GetInt("min_coll"));
 		Player.Wait(0.6f);
 		Assert.False(fines.CrashSound.activeSelf);
 		Assert.False(Drawn("-5$"));

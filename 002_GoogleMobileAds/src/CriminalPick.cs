@@ -156,12 +156,12 @@ public class CriminalPick : MonoBehaviour {
 
 		else if (collision.gameObject.tag == "PoliceCar2") {
 			Criminal.transform.LookAt(PoliceCar2.transform.position);
-			Vector3.MoveTowards(Criminal.transform.position, PoliceCar2.transform.position, 2 * Time.deltaTime);
+			Criminal.transform.position = Vector3.MoveTowards(Criminal.transform.position, PoliceCar2.transform.position, 2 * Time.deltaTime);
 			PlayerPrefs.SetString ("Arrested", "True");
 		}
 		else if (collision.gameObject.tag == "PoliceCar3") {
-			Criminal.transform.LookAt(PoliceCar2.transform.position);
-			Vector3.MoveTowards(Criminal.transform.position, PoliceCar2.transform.position, 2 * Time.deltaTime);
+			Criminal.transform.LookAt(PoliceCar3.transform.position);
+			Criminal.transform.position = Vector3.MoveTowards(Criminal.transform.position, PoliceCar3.transform.position, 2 * Time.deltaTime);
 			PlayerPrefs.SetString ("Arrested", "True");
 		}
 		else if (collision.gameObject.tag == "Criminal") {

@@ -7,6 +7,7 @@ public class CriminalPick1 : MonoBehaviour {
 	GameObject Criminal1 ;
 	GameObject Criminal2 ;
 	GameObject Criminal3 ;
+	GameObject HitCriminal ;
 	GameObject AudianceSet ;
 	GameObject AudianceSet1 ;
 	GameObject MajicPoint;
@@ -259,6 +260,7 @@ void OnCollisionEnter(Collision collision)
 			
 		{
 			Criminal.animation.Play("death");
+			HitCriminal = Criminal;
 			PlayerPrefs.SetString("Arrested","True");	
 			Invoke("DisableCollider",1.5f);
 		}
@@ -266,7 +268,8 @@ void OnCollisionEnter(Collision collision)
 		else if(collision.gameObject.tag == "Criminal2")
 			
 		{
-			Criminal.animation.Play("death");
+			Criminal2.animation.Play("death");
+			HitCriminal = Criminal2;
 			PlayerPrefs.SetString("Arrested","True");
 			Invoke("DisableCollider",1.5f);
 		}
@@ -276,7 +279,7 @@ void OnCollisionEnter(Collision collision)
 
 void DisableCollider()
 {
-	Criminal.collider.enabled = false;
+	HitCriminal.collider.enabled = false;
 }
 
 	void EnableSuccess()

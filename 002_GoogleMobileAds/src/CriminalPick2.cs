@@ -8,6 +8,7 @@ public class CriminalPick2 : MonoBehaviour
 	GameObject Criminal1 ;
 	GameObject Criminal2 ;
 	GameObject Criminal3 ;
+	GameObject HitCriminal ;
 	GameObject AudianceSet ;
 	GameObject AudianceSet1 ;
 	GameObject AudianceSet2 ;
@@ -289,6 +290,7 @@ public class CriminalPick2 : MonoBehaviour
 			MainCamera.transform.Translate(0,300*Time.smoothDeltaTime,0);
 			MainCamera.transform.Rotate(0, 300 * Time.smoothDeltaTime, 0);
 			Criminal2.SetActive(false);
+			Criminal3.SetActive(true);
 			AudianceSet2.SetActive(true);
 			Invoke("PickCriminal1", 1);
 			PoliceCar1.SetActive(true);
@@ -309,7 +311,7 @@ public class CriminalPick2 : MonoBehaviour
 			
 			
 		}
-		else if(collision.gameObject.tag == "PoliceCar2")
+		else if(collision.gameObject.tag == "PoliceCar2" || collision.gameObject.tag == "PoliceCar1")
 			
 		{
 			PlayerPrefs.SetString("Arrested","True");
@@ -324,13 +326,15 @@ public class CriminalPick2 : MonoBehaviour
 			
 		{
 			Criminal.animation.Play("death");
+			HitCriminal = Criminal;
 			Invoke("DisableCollider",1.5f);
 		}
 		
 		else if(collision.gameObject.tag == "Criminal2")
 			
 		{
-			Criminal.animation.Play("death");
+			Criminal2.animation.Play("death");
+			HitCriminal = Criminal2;
 			Invoke("DisableCollider",1.5f);
 		}
 		
@@ -339,7 +343,7 @@ public class CriminalPick2 : MonoBehaviour
 
 	void DisableCollider()
 	{
-		Criminal.collider.enabled = false;
+		HitCriminal.collider.enabled = false;
 	}
 	void EnableSuccess()
 	{

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CriminalPick4 : MonoBehaviour {
 
-	private GameObject Criminal,Criminal1,Criminal2, Criminal3;
+	private GameObject Criminal,Criminal1,Criminal2, Criminal3, HitCriminal;
 	private GameObject AudianceSet,AudianceSet1,AudianceSet2;
 	
 	private GameObject MajicPoint,MajicPoint1,MajicPoint2,MajicPoint3;
@@ -348,7 +348,7 @@ public class CriminalPick4 : MonoBehaviour {
 			MainCamera.transform.Rotate (0, 300 * Time.smoothDeltaTime, 0);
 			
 			Criminal2.SetActive (false);
-		
+			Criminal3.SetActive (true);
 			
 			AudianceSet2.SetActive (true);
 
@@ -389,7 +389,7 @@ public class CriminalPick4 : MonoBehaviour {
 			Invoke ("EnableSuccess", 3);
 			
 			
-		} else if (collision.gameObject.tag == "PoliceCar2") {
+		} else if (collision.gameObject.tag == "PoliceCar2" || collision.gameObject.tag == "PoliceCar1") {
 			
 			PlayerPrefs.SetString ("Arrested", "True");
 			
@@ -401,10 +401,12 @@ public class CriminalPick4 : MonoBehaviour {
 
 		}else if (collision.gameObject.tag == "Criminal") {
 			Criminal.animation.Play("death");
+			HitCriminal = Criminal;
 			Invoke("DisableCollider",1.5f);
 			
 		}else if (collision.gameObject.tag == "Criminal2") {
-			Criminal.animation.Play("death");
+			Criminal2.animation.Play("death");
+			HitCriminal = Criminal2;
 			Invoke("DisableCollider",1.5f);
 			
 		}
@@ -414,7 +416,7 @@ public class CriminalPick4 : MonoBehaviour {
 	
 	void DisableCollider ()
 	{
-		Criminal.collider.enabled = false;
+		HitCriminal.collider.enabled = false;
 		
 	}
 	

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CriminalPick5 : MonoBehaviour {
 
-	private GameObject Criminal,Criminal1,Criminal2, Criminal3;
+	private GameObject Criminal,Criminal1,Criminal2, Criminal3, HitCriminal;
 	private GameObject AudianceSet,AudianceSet1,AudianceSet2, AudianceSet3;
 	
 	private GameObject MajicPoint,MajicPoint1;
@@ -382,18 +382,22 @@ public class CriminalPick5 : MonoBehaviour {
 
 		}else if (collision.gameObject.tag == "Criminal") {
 			Criminal.animation.Play("death");
+			HitCriminal = Criminal;
 			Invoke("DisableCollider",1.5f);
 			
 		}else if (collision.gameObject.tag == "Criminal1") {
 			Criminal1.animation.Play("death");
+			HitCriminal = Criminal1;
 			Invoke("DisableCollider",1.5f);
 			
 		}else if (collision.gameObject.tag == "Criminal2") {
 			Criminal2.animation.Play("death");
+			HitCriminal = Criminal2;
 			Invoke("DisableCollider",1.5f);
 			
 		}else if (collision.gameObject.tag == "Criminal3") {
 			Criminal3.animation.Play("death");
+			HitCriminal = Criminal3;
 			Invoke("DisableCollider",1.5f);
 			
 		}
@@ -403,7 +407,7 @@ public class CriminalPick5 : MonoBehaviour {
 	
 	void DisableCollider ()
 	{
-		Criminal.collider.enabled = false;
+		HitCriminal.collider.enabled = false;
 		
 	}
 	

@@ -44,6 +44,8 @@ public class DollarsReduction : MonoBehaviour {
 			CrashSound.SetActive(true);
 			PlayerPrefs.SetInt("Dollars", PlayerPrefs.GetInt("Dollars")-5);
 			collidebool = true;
+			ColliderCounter++;
+			PlayerPrefs.SetFloat("CarHealth", PlayerPrefs.GetFloat("CarHealth") - 1);
 		}
 		
 	}
@@ -55,9 +57,6 @@ public class DollarsReduction : MonoBehaviour {
 		if(collidebool)
 		{
 			move = Mathf.Lerp(move, 0, Time.fixedDeltaTime);
-			ColliderCounter++;
-
-			PlayerPrefs.SetFloat("CarHealth", PlayerPrefs.GetFloat("CarHealth") - 1);
 
 			GUI.Label(new Rect(Screen.width*0.5f, Screen.height*move,0,0), "-5$", MenuSkin.customStyles[19]);
 		}
