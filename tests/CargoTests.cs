@@ -276,7 +276,11 @@ public class CargoTests : GameTest
 		Make("Enabler").AddComponent<enabling>();
 		GameObject wheel = Make("Wheel");
 		wheel.AddComponent<traila_AI>();
+		GameObject body = Make("Body");
+		body.transform.position = new Vector3(0, 0, 50);
+		body.AddComponent<traila_rotate>();
 		Player.Frame();
+		Assert.InRange(body.transform.position.z, 50, 50.1f);
 		PlayerPrefs.SetInt("followw", 1);
 		Player.Wait(0.3f);
 		Assert.True(follow.enabled);

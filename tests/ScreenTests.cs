@@ -240,9 +240,12 @@ public class MenuTests : GameTest
 	{
 		PlayerPrefs.SetInt("Dollars", 10000);
 		CityScene();
+		// The last city picked is the one that continues.
+		ClickOn("[48]");
 		ClickOn("[49]");
 		ClickOn("[42]");
 		Assert.Equal("True", PlayerPrefs.GetString("Level2"));
+		Assert.Equal("False", PlayerPrefs.GetString("Level1"));
 	}
 
 	[Fact]

@@ -96,7 +96,10 @@ public class SmallTests : GameTest
 		Assert.False(girl.activeSelf);
 		Assert.Equal(10.4f, spinner.transform.eulerAngles.y, 1);
 		Assert.Equal(Color.Lerp(Color.red, Color.green, 0.26f).g, glow.renderer.material.color.g, 2);
-		Player.Wait(59.4f);
+		// The tint reaches the end colour at the duration, 2 s.
+		Player.Wait(1.48f);
+		Assert.Equal(Color.green.g, glow.renderer.material.color.g, 2);
+		Player.Wait(57.92f);
 		Assert.True(drive.Tyre1.enabled);
 		Player.Wait(1);
 		Assert.False(drive.Tyre1.enabled);

@@ -35,6 +35,7 @@ public class CitySelection : MonoBehaviour {
 				audio.PlayOneShot(ButtonSound, 2f);
 			}
 			ContinueBool = true;
+			ContinueBool1 = false;
 		}
 		
 		if (GUI.Button (new Rect (SW * 0.55f, SH * 0.4f, SW * 0.35f, SH * 0.35f), "", CitySelect.customStyles[49])) {			
@@ -43,6 +44,7 @@ public class CitySelection : MonoBehaviour {
 			}
 			if(PlayerPrefs.GetInt("Dollars") >= 10000 || PlayerPrefs.GetString("SecondLevelUnlocked") == "True"){
 				ContinueBool1 = true;
+				ContinueBool = false;
 			}
 		}
 

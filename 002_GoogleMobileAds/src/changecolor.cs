@@ -17,8 +17,8 @@ public class changecolor : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// With duration 2, lerp rises from 0 to 0.5 over one second, then falls back.
-		float lerp = Mathf.PingPong(Time.time, duration / 2) / duration;
+		// With duration 2, lerp rises from 0 to 1 over two seconds, then falls back.
+		float lerp = Mathf.PingPong(Time.time, duration) / duration;
         rend.material.color = Color.Lerp(colorStart, colorEnd, lerp);
 
 		

@@ -14,7 +14,7 @@ public class traila_rotate : MonoBehaviour
 	
 	
 	void LateUpdate () {
-		transform.position = Vector3.forward * Time.deltaTime;
+		transform.position += Vector3.forward * Time.deltaTime;
 		transform.rotation = Quaternion.Lerp(transform.rotation,mini_truck.transform.rotation,Time.deltaTime*100);
 	}
 	
