@@ -68,6 +68,7 @@ public class FinalDestination : MonoBehaviour {
 				{
 					PlayerPrefs.SetInt("park",1);
 					Invoke ("clear",1.5f);
+					done=true;
 					base.audio.PlayOneShot(enter_area);
 					print("car enter");
 					GameObject.Find("Car").GetComponent<Rigidbody>().constraints=RigidbodyConstraints.FreezeRotation |RigidbodyConstraints.FreezePosition | RigidbodyConstraints.FreezeRotationX |RigidbodyConstraints.FreezeRotationZ;
@@ -84,6 +85,7 @@ public class FinalDestination : MonoBehaviour {
 				PlayerPrefs.SetInt("park",1);
 				base.audio.PlayOneShot(enter_area);
 				Invoke ("clear1",1.5f);
+				done=true;
 				GameObject.Find("2nd Car2").GetComponent<Rigidbody>().constraints=RigidbodyConstraints.FreezeRotation |RigidbodyConstraints.FreezePosition | RigidbodyConstraints.FreezeRotationX |RigidbodyConstraints.FreezeRotationZ;
 			}	
 			

@@ -227,6 +227,7 @@ public class MainMenuScript : MonoBehaviour {
 				}
 				car1[0].SetActive (true);
 				carID = "1.1";
+				carIndex = 0;
 				
 				// loadLevel is an offset from the current scene index. Levels 1, 2 and 3 load
 				// scenes +1, +3 and +5.
@@ -244,6 +245,7 @@ public class MainMenuScript : MonoBehaviour {
 					}
 					car1[0].SetActive (true);
 					carID = "1.1";
+					carIndex = 0;
 					
 					loadLevel = 3;
 				}
@@ -263,6 +265,7 @@ public class MainMenuScript : MonoBehaviour {
 					}
 					car1[0].SetActive (true);
 					carID = "1.1";
+					carIndex = 0;
 					
 					loadLevel = 5;
 				}

@@ -23,6 +23,7 @@ public class materialss : MonoBehaviour {
 	{
 		if (PlayerPrefs.GetInt ("park") == 1) {
 			this.gameObject.renderer.material.color = Color.green;
+				if (!IsInvoking("again_red"))
 				Invoke("again_red",4f);
 			}
 		else {

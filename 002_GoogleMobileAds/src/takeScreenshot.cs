@@ -28,7 +28,7 @@ public class takeScreenshot : MonoBehaviour
 			}
 		} 
 		
-		if(Input.GetKey(KeyCode.F))
+		if(Input.GetKeyDown(KeyCode.F))
 		{ 
 			Application.CaptureScreenshot("Screenshot"+PlayerPrefs.GetInt("Screen")+".png",2);
 			print("Screen = "+PlayerPrefs.GetInt("Screen"));

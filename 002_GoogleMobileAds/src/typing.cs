@@ -107,6 +107,7 @@ public class typing : MonoBehaviour {
 						GameObject.Find("Before Camera").SetActive(false);
 						Main_camera.SetActive(true);
 						GameObject.Find("Car").GetComponent<CanControlScript1>().enabled=true;
+						PlayerPrefs.SetInt ("music_on", 1);
 					}
 					if(Application.loadedLevel==6 || Application.loadedLevel==16 && typing_end_bool==false)
 					{
@@ -115,6 +116,7 @@ public class typing : MonoBehaviour {
 					GameObject.Find("Before Camera").SetActive(false);
 						Main_camera.SetActive(true);
 						GameObject.Find("truck").GetComponent<CanControlScript>().enabled=true;
+						PlayerPrefs.SetInt ("music_on", 1);
 					}
 				}
 				else

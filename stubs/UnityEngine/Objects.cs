@@ -223,6 +223,7 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) { invokes.Add(new Invocation { method = methodName, due = Time.clock + time, repeat = -1 }); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { invokes.Add(new Invocation { method = methodName, due = Time.clock + time, repeat = repeatRate }); }
 		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
+		public bool IsInvoking(string methodName) { return invokes.Exists(i => i.method == methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
