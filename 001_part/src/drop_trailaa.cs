@@ -61,12 +61,11 @@ using UnityEngine;
 		
 		void OnTriggerEnter (Collider other){
 			
-			// A Player entering sets park to 1 and shows the label. Leaving clears park and resets
-			// the timer.
+			// A Player entering sets park to 1 and, until the drop, shows the label. Leaving clears
+			// park and resets the timer.
 			if (other.gameObject.tag == "Player"){
 				print ("enter");
 				PlayerPrefs.SetInt ("park", 1);
-				// Once dropped, the countdown does not start again.
 				startTimer = !once;
 			}
 		}
