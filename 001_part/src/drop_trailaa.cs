@@ -24,7 +24,7 @@ using UnityEngine;
 			timer = 0;
 			startTimer = false;
 			// Integer maths gives 7.5% of the screen width, so 1280 px becomes 96.
-			timerText.fontSize = (int)(Screen.width*75/1000);
+			timerText.fontSize = Screen.width*75/1000;
 			
 			
 		}

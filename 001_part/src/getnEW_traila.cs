@@ -20,7 +20,7 @@ using UnityEngine;
 			once = false;
 			timer = 0;
 			startTimer = false;
-			timerText.fontSize = (int)(Screen.width*75/1000);
+			timerText.fontSize = Screen.width*75/1000;
 			
 			
 		}
@@ -39,7 +39,7 @@ using UnityEngine;
 					// then replaces the trailer's.
 					RGD = trailer.AddComponent(typeof(Rigidbody)) as Rigidbody;
 					
-					RGD.rigidbody.freezeRotation = true;
+					RGD.freezeRotation = true;
 					
 					RGD.constraints = RigidbodyConstraints.FreezeAll;
 					RGD.mass = 1000;

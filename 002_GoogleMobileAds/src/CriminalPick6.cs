@@ -237,7 +237,7 @@ public class CriminalPick6 : MonoBehaviour {
 
 	void LoadResources(){
 
-		SuccessfulTexture = (Texture)Resources.Load ("gamewinbg") as Texture;
+		SuccessfulTexture = Resources.Load ("gamewinbg") as Texture;
 
 	}
 

@@ -14,7 +14,7 @@ private bool done;
 AudioClip enter_area;
 	
 	private void Awake(){
-		enter_area = (AudioClip)Resources.Load("Sounds/enter_area", typeof(AudioClip)) as AudioClip;
+		enter_area = Resources.Load("Sounds/enter_area", typeof(AudioClip)) as AudioClip;
 	}
 	private void Start () {
 		done = false;
