@@ -44,7 +44,6 @@ using UnityEngine;
 			var currentAngle = this.transform.eulerAngles.y;
 			var currentHeight = this.transform.position.y;
 			
-			float  change;
 			// The camera eases toward the car's heading only while speed_check_bool is nonzero.
 			// Otherwise its yaw stays where it is.
 			if(PlayerPrefs.GetInt("speed_check_bool")!=0){
@@ -58,10 +57,6 @@ using UnityEngine;
 				else{
 					if (PlayerPrefs.GetInt("centre_side") == 1){
 						
-					}
-					change= car.rotation.y- this.transform.rotation.y;
-					if(!(change>=1)){
-						change=-change;
 					}
 					// When reversing, the angle follows only if a side flag is set, and at the
 					// slower rate.
@@ -104,7 +99,6 @@ using UnityEngine;
 				rotationVector.y = car.eulerAngles.y;
 			}
 			
-			float mag = car.rigidbody.velocity.magnitude;
 			
 	}
 		

@@ -88,14 +88,10 @@ public class DB : MonoBehaviour {
 		// check for errors
 		if (www.error == null)
 		{
-			string dataString = string.Empty;
-			dataString = www.text;
-
-			string[] splitDataString = null;
 			// Expects five comma-separated integers in spot order. For example, "1,2,3,4,6" gives
 			// launch Admob, pause Heyzap Interstitial, game over Chartboost Interstitial, level
 			// clear Heyzap Video and reward Chartboost Reward.
-			splitDataString = dataString.Split (',');
+			string[] splitDataString = www.text.Split (',');
 
 			// Rejected data leaves every stored setting unchanged.
 			if (!isValidConfig (splitDataString))
