@@ -34,7 +34,7 @@ public class CarCameraScript : MonoBehaviour
 	private GUITexture camera_BG;
 
 	private int counter;
-	private bool reversee_check_bool;
+	private bool reverse_check_bool;
 	private int camera_hide_int = 0;
 	private	bool	Active_textures=false;
 	
@@ -45,7 +45,7 @@ public class CarCameraScript : MonoBehaviour
 	public void Awake ()
 	{
 		CamBtn = (Instantiate(Resources.Load("Buttons", typeof(GameObject))) as GameObject).transform.FindChild("Camera").GetComponent("GUITexture") as GUITexture;	
-		reversee_check_bool = false;
+		reverse_check_bool = false;
 		Active_textures = false;
 	}
 
@@ -120,24 +120,24 @@ public class CarCameraScript : MonoBehaviour
 		{
 			// rotationVector only holds the wanted yaw; LateUpdate eases toward it.
 			rotationVector.y = car.eulerAngles.y+180;
-			reversee_check_bool = true;
+			reverse_check_bool = true;
 		}
 		else if(CamPos == 1 || CamPos == 0)
 		{ 
 			rotationVector.y = car.eulerAngles.y;
-			reversee_check_bool = false;
+			reverse_check_bool = false;
 		}
 		else if(CamPos == 3)
 		{
 			// Left view, +90 degrees from the car's heading.
 			rotationVector.y = car.eulerAngles.y+90;
-			reversee_check_bool = false;
+			reverse_check_bool = false;
 		}
 		else if(CamPos == 2)
 		{
 			// Right view, -90 degrees from the car's heading.
 			rotationVector.y = car.eulerAngles.y-90;
-			reversee_check_bool = false;
+			reverse_check_bool = false;
 		}
 		else if(CamPos == 4)
 		rotationVector.y = car.eulerAngles.y-180;
@@ -310,7 +310,7 @@ public class CarCameraScript : MonoBehaviour
 			
 				// Skipped while reversing, so the top button never stays lit against the reverse
 				// block below.
-				if(counter == 2 && reversee_check_bool == false)
+				if(counter == 2 && reverse_check_bool == false)
 				{
 					emp_back_T.guiTexture.enabled = true;
 					green_Top_T.guiTexture.enabled = true;
@@ -354,7 +354,7 @@ public class CarCameraScript : MonoBehaviour
 			
 				// Must stay last: while reversing it runs after any other block that matched and
 				// leaves the reverse button lit.
-				if(counter == 5 || reversee_check_bool == true)
+				if(counter == 5 || reverse_check_bool == true)
 				{
 								
 					car = BusView;

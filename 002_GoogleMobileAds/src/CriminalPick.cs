@@ -76,8 +76,8 @@ public class CriminalPick : MonoBehaviour {
 	
 	void CheckingPosition(){
 		if (checkPosition) {
-			float position = Vector3.Distance (PoliceCar3.transform.position, gameObject.transform.position);
-			if (position < 30) {
+			float distance = Vector3.Distance (PoliceCar3.transform.position, gameObject.transform.position);
+			if (distance < 30) {
 				carArray [0] = transform.position;
 				GameObject.FindGameObjectWithTag ("PoliceCar3").GetComponent<PoliceCarAI> ().NearPolice (carArray [0]);
 			} else {
@@ -93,8 +93,8 @@ public class CriminalPick : MonoBehaviour {
 	}
 	void CheckingPosition1(){
 		if (checkPosition1) {
-			float position = Vector3.Distance (PoliceCar2.transform.position, gameObject.transform.position);
-			if (position < 30) {
+			float distance = Vector3.Distance (PoliceCar2.transform.position, gameObject.transform.position);
+			if (distance < 30) {
 				carArray1 [0] = transform.position;
 				GameObject.FindGameObjectWithTag ("PoliceCar2").GetComponent<PoliceCarAI1> ().NearPolice (carArray1 [0]);
 			} else {

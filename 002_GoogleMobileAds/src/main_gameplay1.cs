@@ -56,7 +56,7 @@ public class main_gameplay1 : MonoBehaviour {
 			}
 		}
 		
-		once_CAr22 = true;
+		once_car2_parked = true;
 		once_car2 = true;
 		PlayerPrefs.SetInt("car2_parked",0);
 		InvokeRepeating ("gameplayftn", 0.3f, 0.3f);
@@ -96,7 +96,7 @@ public class main_gameplay1 : MonoBehaviour {
 
 	bool once_truck;
 	bool once_car2;
-	bool once_CAr22;
+	bool once_car2_parked;
 	void ftn11()
 	{
 	}
@@ -151,7 +151,7 @@ public class main_gameplay1 : MonoBehaviour {
 
 
 
-		if(PlayerPrefs.GetInt("car2_parked")==1 && once_CAr22){
+		if(PlayerPrefs.GetInt("car2_parked")==1 && once_car2_parked){
 			after_park_Car.SetActive(true);
 			after_park_Car_camera.SetActive(true);
 
@@ -159,7 +159,7 @@ public class main_gameplay1 : MonoBehaviour {
 			after_park_Car2_camera.SetActive(false);
 			after_park_Car2.SetActive(false);
 			after_park_Car2_dummy.SetActive(true);
-			once_CAr22=false;
+			once_car2_parked=false;
 		}
 
 

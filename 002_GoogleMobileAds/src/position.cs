@@ -3,18 +3,18 @@ using UnityEngine;
 public class position : MonoBehaviour 
 { 
 	public Transform trailaa;
-	private bool check_book;
+	private bool make_solid;
 	
 	// Use this for initialization  
 	void Start() 
 	{ 
-		check_book = false;
+		make_solid = false;
 		Invoke ("followw", 5);
 	}
 	
 	void followw()
 	{
-		check_book = true;
+		make_solid = true;
 		
 	} 
 	
@@ -24,7 +24,7 @@ public class position : MonoBehaviour
 		gameObject.transform.position = trailaa.position;
 		gameObject.transform.eulerAngles = trailaa.rotation.eulerAngles;
 		
-		if(check_book)
+		if(make_solid)
 		{
 			gameObject.GetComponent<BoxCollider>().isTrigger = false ;
 		}
