@@ -40,7 +40,7 @@ public class AdConfigTests : GameTest
 	}
 
 	[Fact]
-	public void Job28_ServerConfigReplacesDefaults()
+	public void ServerConfigReplacesDefaults()
 	{
 		Fetch("good");
 		Assert.True(Logged("Connection Successful!"));

@@ -48,7 +48,7 @@ public class CargoTests : GameTest
 	}
 
 	[Fact]
-	public void Job17_LevelSetupWarningsAndCompletionInOneSession()
+	public void LevelSetupWarningsAndCompletionInOneSession()
 	{
 		PlayerPrefs.SetInt("LevelsPlayed", 4);
 		Player.Loader = CargoLevel;
@@ -105,7 +105,7 @@ public class CargoTests : GameTest
 	}
 
 	[Fact]
-	public void Job18_ClearingALevelOpensTheNextOne()
+	public void ClearingALevelOpensTheNextOne()
 	{
 		Player.Loader = level => { };
 		Player.LoadLevel(6);
@@ -134,7 +134,7 @@ public class CargoTests : GameTest
 	}
 
 	[Fact]
-	public void Job19_ParkingZonesCountDownAndCompleteOnce()
+	public void ParkingZonesCountDownAndCompleteOnce()
 	{
 		Player.Loader = level => { };
 		Player.LoadLevel(4);
@@ -184,7 +184,7 @@ public class CargoTests : GameTest
 	}
 
 	[Fact]
-	public void Job20_HitchingAndDroppingTheTrailerAfterThreeSeconds()
+	public void HitchingAndDroppingTheTrailerAfterThreeSeconds()
 	{
 		ButtonsPrefab();
 		GameObject truck = Truck();
@@ -309,7 +309,7 @@ public class CargoTests : GameTest
 	}
 
 	[Fact]
-	public void Job21_CarOntoTrailerAndOffAgain()
+	public void CarOntoTrailerAndOffAgain()
 	{
 		Player.Loader = level => { };
 		Player.LoadLevel(6);
@@ -364,7 +364,7 @@ public class CargoTests : GameTest
 	}
 
 	[Fact]
-	public void Job22_ArrowTurnsToTheStageTargetAndCheckpointsHandOn()
+	public void ArrowTurnsToTheStageTargetAndCheckpointsHandOn()
 	{
 		GameObject truck = Truck();
 		ArrowDirection arrow = Make("Arrow").AddComponent<ArrowDirection>();
@@ -424,7 +424,7 @@ public class CargoTests : GameTest
 	}
 
 	[Fact]
-	public void Job23_BriefingTypesEachTextThenHandsOverTheCar()
+	public void BriefingTypesEachTextThenHandsOverTheCar()
 	{
 		GameObject before = null, main = null, car = null;
 		typing brief = null;
@@ -458,7 +458,7 @@ public class CargoTests : GameTest
 	}
 
 	[Fact]
-	public void Job24_TutorialAllowsPauseAndShowsTrailerMessages()
+	public void TutorialAllowsPauseAndShowsTrailerMessages()
 	{
 		GameObject truck = Truck();
 		GameObject g = Make("Game");

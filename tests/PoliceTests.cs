@@ -6,7 +6,7 @@ using Xunit;
 public class PoliceTests : GameTest
 {
 	[Fact]
-	public void Job25_MissionPicksAndDropsTheCriminal()
+	public void MissionPicksAndDropsTheCriminal()
 	{
 		PlayerPrefs.SetInt("Dollars", 100);
 		GameObject criminal = Make("Criminal", "Criminal");
@@ -90,7 +90,7 @@ public class PoliceTests : GameTest
 	}
 
 	[Fact]
-	public void Job26_FinesForCrashesAndCoinsAfterEachDrop()
+	public void FinesForCrashesAndCoinsAfterEachDrop()
 	{
 		PlayerPrefs.SetInt("Dollars", 20);
 		GameObject car = Make("Car");

@@ -84,7 +84,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job10_PlacesFromCheckpointsAndDistance()
+	public void PlacesFromCheckpointsAndDistance()
 	{
 		Race(1);
 		Player.Trigger(player.gameObject, GameObject.Find("Point1"));
@@ -124,7 +124,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_FinishPaysThePlaceOnceAndStoresTheBestTime()
+	public void FinishPaysThePlaceOnceAndStoresTheBestTime()
 	{
 		Race(1);
 		GameObject ai1 = GameObject.Find("AI1");
@@ -224,7 +224,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_AIHelpersBrakeReverseAndSwap()
+	public void AIHelpersBrakeReverseAndSwap()
 	{
 		Chain(new Vector3(0, 0, 100), new Vector3(0, 0, 200));
 		AICarScript ai = AICar("AICar", "AI");
@@ -295,7 +295,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job13_RaceCameraViewsButtonsAndReverse()
+	public void RaceCameraViewsButtonsAndReverse()
 	{
 		string[] names = { "Camera", "Emp_Rev_button", "green_Rev_button", "Emp_Top_button", "green_Top_button", "Emp_right_button",
 			"green_right_button", "Emp_left_button", "green_left_button", "Emp_back_button", "green_back_button", "Camera_BG_button" };
@@ -338,7 +338,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_BrakeButtonAndKeyBrakeTheCar()
+	public void BrakeButtonAndKeyBrakeTheCar()
 	{
 		GameObject car = Make("Car");
 		CarControleScript control = car.AddComponent<CarControleScript>();
@@ -355,7 +355,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job15_EachContactSpawnsASparkAndASound()
+	public void EachContactSpawnsASparkAndASound()
 	{
 		GameObject spark = Make("Spark"), sound = Make("Crash");
 		Player.Register("spark", spark);
@@ -371,7 +371,7 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_AICarFollowsWaypointsHandedOnWithinSixUnits()
+	public void AICarFollowsWaypointsHandedOnWithinSixUnits()
 	{
 		WayPoint[] chain = Chain(new Vector3(10, 0, 10), new Vector3(0, 0, 40));
 		Assert.Same(chain[0], WayPoint.start);

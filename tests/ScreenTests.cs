@@ -6,7 +6,7 @@ using Xunit;
 public class ScreenTests : GameTest
 {
 	[Fact]
-	public void Job01_TitleTapPlaysClickAndLoadsLevelOne()
+	public void TitleTapPlaysClickAndLoadsLevelOne()
 	{
 		new GameObject("GA").AddComponent<GoogleAnalyticsV3>();
 		GameObject title = Make("Title");
@@ -24,7 +24,7 @@ public class ScreenTests : GameTest
 	}
 
 	[Fact]
-	public void Job02_CargoMenuPlayOpensUnlockedLevels()
+	public void CargoMenuPlayOpensUnlockedLevels()
 	{
 		PlayerPrefs.SetInt("level_cleared", 1);
 		GameObject menu = Make("Menu");
@@ -48,7 +48,7 @@ public class ScreenTests : GameTest
 public class MenuTests : GameTest
 {
 	[Fact]
-	public void Job03_CarMenuPicksColourAndLoadsTheLevel()
+	public void CarMenuPicksColourAndLoadsTheLevel()
 	{
 		PlayerPrefs.SetString("UnlockedLevel2", "TRUE");
 		PlayerPrefs.SetString("AdmobBanner", "banner-unit");
@@ -99,7 +99,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job04_PoliceMenuTogglesSoundQuitsAndOpensScreens()
+	public void PoliceMenuTogglesSoundQuitsAndOpensScreens()
 	{
 		Menu menu = PoliceMenu();
 		ClickOn("[1]");
@@ -138,7 +138,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job04_PoliceLevelGridOpensUnlocksByDollarsAndShowsThePrice()
+	public void PoliceLevelGridOpensUnlocksByDollarsAndShowsThePrice()
 	{
 		PlayerPrefs.SetInt("Dollars", 500);
 		PoliceMenu();
@@ -170,7 +170,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job05_SpeedometerSweepsAndStarts()
+	public void SpeedometerSweepsAndStarts()
 	{
 		GameObject g = Make("Splash");
 		g.AddComponent<AudioSource>();
@@ -213,7 +213,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job06_CityAContinuesToSceneThree()
+	public void CityAContinuesToSceneThree()
 	{
 		CityScene();
 		ClickOn("[48]");
@@ -249,7 +249,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job07_LoadingScreensLoadTheNextScene()
+	public void LoadingScreensLoadTheNextScene()
 	{
 		LoadingScreenScript lights = null;
 		Player.Loader = level =>
@@ -288,7 +288,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job08_GarageStepsOncePerPressAndBuysTheDodge()
+	public void GarageStepsOncePerPressAndBuysTheDodge()
 	{
 		PlayerPrefs.SetInt("AvailCash", 1000);
 		SwitchCars cars = Garage();
@@ -332,7 +332,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job09_TrackSelectionBuysAndStartsATrack()
+	public void TrackSelectionBuysAndStartsATrack()
 	{
 		PlayerPrefs.SetInt("AvailCash", 600);
 		GameObject g = Make("Tracks");

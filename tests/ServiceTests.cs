@@ -23,7 +23,7 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
-	public void Job27_EachSpotShowsItsNetworksAd()
+	public void EachSpotShowsItsNetworksAd()
 	{
 		AdCallerScript ads = Ads("publisher", "admob-unit", "unity-game", 1, 2, 5, 3, 6);
 		ads.launchAd = true;
@@ -83,7 +83,7 @@ public class ServiceTests : GameTest
 	}
 
 	[Fact]
-	public void Job29_SignInAchievementsAndLeaderboard()
+	public void SignInAchievementsAndLeaderboard()
 	{
 		PlayerPrefs.SetInt("LevelsPlayed", 7);
 		PlayerPrefs.SetString("UnlockedLevel3", "TRUE");

@@ -6,7 +6,7 @@ using Xunit;
 public class SmallTests : GameTest
 {
 	[Fact]
-	public void Job30_CKeyCyclesTheCameraModes()
+	public void CKeyCyclesTheCameraModes()
 	{
 		GameObject target = Make("Target");
 		GameObject cam = Make("Camera");
@@ -27,7 +27,7 @@ public class SmallTests : GameTest
 	}
 
 	[Fact]
-	public void Job31_PauseKeyAndScreenshots()
+	public void PauseKeyAndScreenshots()
 	{
 		string folder = Directory.CreateTempSubdirectory().FullName;
 		string before = Directory.GetCurrentDirectory();
@@ -53,7 +53,7 @@ public class SmallTests : GameTest
 	}
 
 	[Fact]
-	public void Job32_TiltMovesBySensitivity()
+	public void TiltMovesBySensitivity()
 	{
 		Slider1 slider = Make("Slider").AddComponent<Slider1>();
 		PlayerPrefs.SetInt("Sens", 3);
@@ -67,7 +67,7 @@ public class SmallTests : GameTest
 	}
 
 	[Fact]
-	public void Job33_MoversMoveTurnTintAndStop()
+	public void MoversMoveTurnTintAndStop()
 	{
 		GameObject girl = Make("Girl", "Girl"), end = Make("End");
 		end.transform.position = new Vector3(0, 0, 1);
@@ -110,7 +110,7 @@ public class SmallTests : GameTest
 	}
 
 	[Fact]
-	public void Job34_JoinsWithTheDelimiterBetweenElementsOnly()
+	public void JoinsWithTheDelimiterBetweenElementsOnly()
 	{
 		Assert.Equal("1, 2, 3", new[] { 1, 2, 3 }.ToFormattedString(", "));
 		Assert.Equal("a", new[] { "a" }.ToFormattedString(","));
