@@ -29,6 +29,7 @@ public class RaceTests : GameTest
 		finishLine = line.AddComponent<finish>();
 		finishLine.MenuSkin = Skin(10);
 		GameObject car = Make("Car", "Player");
+		Body(car);
 		control = car.AddComponent<CarControl>();
 		player = car.AddComponent<CarPosition>();
 		player.checkPointFlag = new bool[18];
@@ -51,6 +52,7 @@ public class RaceTests : GameTest
 	static AICarScript AICar(string name, string tag)
 	{
 		GameObject g = Make(name, tag);
+		Body(g);
 		g.AddComponent<Rigidbody>();
 		AICarScript ai = g.AddComponent<AICarScript>();
 		ai.wheelFL = g.AddComponent<WheelCollider>();
@@ -58,6 +60,19 @@ public class RaceTests : GameTest
 		ai.wheelRL = g.AddComponent<WheelCollider>();
 		ai.wheelRR = g.AddComponent<WheelCollider>();
 		return ai;
+	}
+
+	/// <summary>An untagged child collider, such as a car's body, that enters a trigger with the car.</summary>
+	static void Body(GameObject car)
+	{
+		Make(car.name + " body").transform.parent = car.transform;
+	}
+
+	/// <summary>The car crosses the finish line: its root collider enters, then its body's.</summary>
+	void Cross(GameObject car)
+	{
+		Player.Trigger(finishLine.gameObject, car);
+		Player.Trigger(finishLine.gameObject, GameObject.Find(car.name + " body"));
 	}
 
 	static T AI<T>(string name, System.Action<T> setup) where T : Component
@@ -110,7 +125,10 @@ public class RaceTests : GameTest
 		Player.Trigger(finishLine.gameObject, GameObject.Find("AI1"));
 		Player.Frame();
 		Shown("Label \"4/4\"");
-		for (int n = 0; n < 3; n++) Player.Trigger(finishLine.gameObject, player.gameObject);
+		Cross(player.gameObject);
+		Player.Frame();
+		Shown("Label \"2/2\"");
+		Cross(player.gameObject);
 		Player.Frame();
 		Assert.False(Drawn("/4\""));
 	}
@@ -132,8 +150,8 @@ public class RaceTests : GameTest
 		player.transform.position = new Vector3(0, 0, 2);
 		Player.Wait(70.5f);
 		// AI1 finishes first; the player crosses on the same checkpoint, farther from the next.
-		for (int n = 0; n < 3; n++) Player.Trigger(finishLine.gameObject, ai1);
-		for (int n = 0; n < 3; n++) Player.Trigger(finishLine.gameObject, player.gameObject);
+		for (int n = 0; n < 2; n++) Cross(ai1);
+		for (int n = 0; n < 2; n++) Cross(player.gameObject);
 		Assert.True(finishLine.CarEnd);
 		Player.Frame();
 		Assert.Equal(1, PlayerPrefs.GetInt("GameOver"));
@@ -162,13 +180,13 @@ public class RaceTests : GameTest
 		PlayerPrefs.SetString("T1BestTime", "0:50");
 		Race(1);
 		Player.Wait(60.5f);
-		for (int n = 0; n < 3; n++) Player.Trigger(finishLine.gameObject, player.gameObject);
+		for (int n = 0; n < 2; n++) Cross(player.gameObject);
 		Player.Wait(2.1f);
 		Assert.Equal("0:50", PlayerPrefs.GetString("T1BestTime"));
 		Shown("Label \"1:00\"");
 		Player.LoadLevel(9);
 		Race(1);
-		for (int n = 0; n < 3; n++) Player.Trigger(finishLine.gameObject, player.gameObject);
+		for (int n = 0; n < 2; n++) Cross(player.gameObject);
 		Player.Wait(2.1f);
 		ClickOn("[8]");
 		Assert.Equal(9, Application.loadedLevel);
@@ -208,11 +226,9 @@ public class RaceTests : GameTest
 	{
 		Race(1);
 		GameObject ai1 = GameObject.Find("AI1");
+		// Cars of one collider each: each car's own crossing ends its race. The player's first
+		// lap leaves AI1 running, and AI1's second crossing does not end the player's race.
 		Player.Trigger(finishLine.gameObject, ai1);
-		Player.Trigger(finishLine.gameObject, ai1);
-		// Each car's own crossings end its race: the player's entries leave AI1 running, and
-		// AI1's entry does not end the player's race.
-		Player.Trigger(finishLine.gameObject, player.gameObject);
 		Player.Trigger(finishLine.gameObject, player.gameObject);
 		Assert.True(finishLine.AI1.enabled);
 		Player.Trigger(finishLine.gameObject, ai1);
@@ -221,6 +237,8 @@ public class RaceTests : GameTest
 		Assert.Equal(50, finishLine.AI1.wheelRR.brakeTorque);
 		Assert.Equal(45, finishLine.AI1.wheelFL.steerAngle);
 		Assert.True(finishLine.AI2.enabled);
+		Player.Trigger(finishLine.gameObject, player.gameObject);
+		Assert.True(finishLine.CarEnd);
 	}
 
 	[Fact]

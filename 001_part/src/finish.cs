@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Finish-line trigger. It counts crossings per car, stops each car once its count passes 2, saves
-/// a best time per track and pays prize cash once per scene load.
+/// Finish-line trigger. It counts crossings per car, stops each car in the crossing that takes its
+/// count past 2, saves a best time per track and pays prize cash once per scene load.
 /// </summary>
 [Serializable]
 public class finish : MonoBehaviour {
@@ -50,8 +50,8 @@ public class finish : MonoBehaviour {
 		AudioListener.volume = 1;
 		PlayerPrefs.SetInt("GameOver", 0);
 		Time.timeScale = 1;
-		// Counts start at 1 when "Laps" is 1, else at 2. Starting from 2, the first crossing makes
-		// 3 and the second ends the race. Starting from 1 it takes three crossings.
+		// Counts start at 1 when "Laps" is 1, else at 2. A car's race ends in the crossing that
+		// makes its count 3: the first when starting from 2, the second when starting from 1.
 		if (PlayerPrefs.GetInt("Laps") == 1) {
 			AI1Laps = 1;
 			AI2Laps = 1;
@@ -187,9 +187,9 @@ public class finish : MonoBehaviour {
 	}
 
 	public void OnTriggerEnter (Collider box) {
-		// These checks use counts from before this crossing, each for its own car's entry, so a
-		// car past its laps is stopped when it crosses again.
-		if (AI1Laps > 2 && box.gameObject.tag == "AI1") {
+		// These checks use counts from before this crossing, each for its own car's entry (the
+		// collider with the car's tag), so a car is stopped in the crossing that makes its count 3.
+		if (AI1Laps >= 2 && box.gameObject.tag == "AI1") {
 			Debug.Log ("AI1 Stopped");
 			((AICarScript) GameObject.Find("AI1").GetComponent(typeof(AICarScript))).wheelFL.steerAngle = 45;
 			((AICarScript) GameObject.Find("AI1").GetComponent(typeof(AICarScript))).wheelFR.steerAngle = 45;
@@ -199,7 +199,7 @@ public class finish : MonoBehaviour {
 			((AICarScript) GameObject.Find("AI1").GetComponent(typeof(AICarScript))).wheelRR.brakeTorque = 50;
 			AI1.enabled = false;
 		}
-		if (AI2Laps > 2 && box.gameObject.tag == "AI2") {
+		if (AI2Laps >= 2 && box.gameObject.tag == "AI2") {
 			((AICarScript) GameObject.Find("AI2").GetComponent(typeof(AICarScript))).wheelFL.steerAngle = -45;
 			((AICarScript) GameObject.Find("AI2").GetComponent(typeof(AICarScript))).wheelFR.steerAngle = -45;
 			((AICarScript) GameObject.Find("AI2").GetComponent(typeof(AICarScript))).wheelFL.brakeTorque = 50;
@@ -208,7 +208,7 @@ public class finish : MonoBehaviour {
 			((AICarScript) GameObject.Find("AI2").GetComponent(typeof(AICarScript))).wheelRR.brakeTorque = 50;
 			AI2.enabled = false;
 		}
-		if (AI3Laps > 2 && box.gameObject.tag == "AI3") {
+		if (AI3Laps >= 2 && box.gameObject.tag == "AI3") {
 			((AICarScript) GameObject.Find("AI3").GetComponent(typeof(AICarScript))).wheelFL.brakeTorque = 100;
 			((AICarScript) GameObject.Find("AI3").GetComponent(typeof(AICarScript))).wheelFR.brakeTorque = 100;
 			((AICarScript) GameObject.Find("AI3").GetComponent(typeof(AICarScript))).wheelRL.brakeTorque = 100;
@@ -216,7 +216,7 @@ public class finish : MonoBehaviour {
 			AI3.enabled = false;
 		}
 		// CarEnd is only set here and is cleared just before a scene load.
-		if (CarLaps > 2 && box.gameObject.tag == "Player") {
+		if (CarLaps >= 2 && box.gameObject.tag == "Player") {
 			CarEnd = true;
 		}
 		
