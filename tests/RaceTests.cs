@@ -62,7 +62,7 @@ public class RaceTests : GameTest
 		return ai;
 	}
 
-	/// <summary>An untagged child collider, such as a car's body, that enters a trigger with the car.</summary>
+	/// <summary>An untagged child of the car, such as its body, whose collider enters a trigger with the car's.</summary>
 	static void Body(GameObject car)
 	{
 		Make(car.name + " body").transform.parent = car.transform;

@@ -99,7 +99,6 @@ using UnityEngine;
 				rotationVector.y = car.eulerAngles.y;
 			}
 			
-			
 	}
 		
 		void Update(){
